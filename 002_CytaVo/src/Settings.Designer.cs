@@ -12,9 +12,22 @@ public class Settings : global::System.Configuration.ApplicationSettingsBase
         }
     }
 
+    /// <summary>
+    /// Mono's settings provider writes a value still at its default as an empty string, which
+    /// then reads back as "" or fails to convert; assigning each value marks it to be written.
+    /// </summary>
+    public override void Save()
+    {
+        foreach (global::System.Configuration.SettingsPropertyValue value in this.PropertyValues)
+        {
+            value.PropertyValue = value.PropertyValue;
+        }
+        base.Save();
+    }
+
     [global::System.Configuration.UserScopedSettingAttribute()]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Configuration.DefaultSettingValueAttribute("false")]
+    [global::System.Configuration.DefaultSettingValueAttribute("COM5")]
     public string PortName
     {
         get
@@ -29,7 +42,7 @@ public class Settings : global::System.Configuration.ApplicationSettingsBase
 
     [global::System.Configuration.UserScopedSettingAttribute()]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Configuration.DefaultSettingValueAttribute("false")]
+    [global::System.Configuration.DefaultSettingValueAttribute("19200")]
     public int BaudRate
     {
         get
@@ -44,7 +57,7 @@ public class Settings : global::System.Configuration.ApplicationSettingsBase
 
     [global::System.Configuration.UserScopedSettingAttribute()]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Configuration.DefaultSettingValueAttribute("false")]
+    [global::System.Configuration.DefaultSettingValueAttribute("None")]
     public global::System.IO.Ports.Parity Parity
     {
         get
@@ -59,7 +72,7 @@ public class Settings : global::System.Configuration.ApplicationSettingsBase
 
     [global::System.Configuration.UserScopedSettingAttribute()]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Configuration.DefaultSettingValueAttribute("false")]
+    [global::System.Configuration.DefaultSettingValueAttribute("One")]
     public global::System.IO.Ports.StopBits StopBits
     {
         get
@@ -74,7 +87,7 @@ public class Settings : global::System.Configuration.ApplicationSettingsBase
 
     [global::System.Configuration.UserScopedSettingAttribute()]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Configuration.DefaultSettingValueAttribute("false")]
+    [global::System.Configuration.DefaultSettingValueAttribute("True")]
     public bool Unit
     {
         get
@@ -89,7 +102,7 @@ public class Settings : global::System.Configuration.ApplicationSettingsBase
 
     [global::System.Configuration.UserScopedSettingAttribute()]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Configuration.DefaultSettingValueAttribute("false")]
+    [global::System.Configuration.DefaultSettingValueAttribute("Red")]
     public global::System.Drawing.Color YColor
     {
         get
@@ -104,7 +117,7 @@ public class Settings : global::System.Configuration.ApplicationSettingsBase
 
     [global::System.Configuration.UserScopedSettingAttribute()]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Configuration.DefaultSettingValueAttribute("false")]
+    [global::System.Configuration.DefaultSettingValueAttribute("HH:mm:ss")]
     public string DateFormat_axis
     {
         get
@@ -119,7 +132,7 @@ public class Settings : global::System.Configuration.ApplicationSettingsBase
 
     [global::System.Configuration.UserScopedSettingAttribute()]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Configuration.DefaultSettingValueAttribute("false")]
+    [global::System.Configuration.DefaultSettingValueAttribute("Default")]
     public string InitialDirectory
     {
         get
@@ -134,7 +147,7 @@ public class Settings : global::System.Configuration.ApplicationSettingsBase
 
     [global::System.Configuration.UserScopedSettingAttribute()]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Configuration.DefaultSettingValueAttribute("false")]
+    [global::System.Configuration.DefaultSettingValueAttribute("True")]
     public bool Statsitical_state
     {
         get
@@ -149,7 +162,7 @@ public class Settings : global::System.Configuration.ApplicationSettingsBase
 
     [global::System.Configuration.UserScopedSettingAttribute()]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Configuration.DefaultSettingValueAttribute("false")]
+    [global::System.Configuration.DefaultSettingValueAttribute("True")]
     public bool Markers_state
     {
         get
@@ -164,7 +177,7 @@ public class Settings : global::System.Configuration.ApplicationSettingsBase
 
     [global::System.Configuration.UserScopedSettingAttribute()]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Configuration.DefaultSettingValueAttribute("false")]
+    [global::System.Configuration.DefaultSettingValueAttribute("dd/MM/yyyy")]
     public string DateFormat_program
     {
         get
@@ -179,7 +192,7 @@ public class Settings : global::System.Configuration.ApplicationSettingsBase
 
     [global::System.Configuration.UserScopedSettingAttribute()]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Configuration.DefaultSettingValueAttribute("false")]
+    [global::System.Configuration.DefaultSettingValueAttribute("False")]
     public bool check_export
     {
         get
@@ -194,7 +207,7 @@ public class Settings : global::System.Configuration.ApplicationSettingsBase
 
     [global::System.Configuration.UserScopedSettingAttribute()]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Configuration.DefaultSettingValueAttribute("false")]
+    [global::System.Configuration.DefaultSettingValueAttribute("True")]
     public bool Info_state
     {
         get
@@ -209,7 +222,7 @@ public class Settings : global::System.Configuration.ApplicationSettingsBase
 
     [global::System.Configuration.UserScopedSettingAttribute()]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Configuration.DefaultSettingValueAttribute("false")]
+    [global::System.Configuration.DefaultSettingValueAttribute("0")]
     public int Device_number
     {
         get
@@ -224,7 +237,7 @@ public class Settings : global::System.Configuration.ApplicationSettingsBase
 
     [global::System.Configuration.UserScopedSettingAttribute()]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Configuration.DefaultSettingValueAttribute("false")]
+    [global::System.Configuration.DefaultSettingValueAttribute("2")]
     public int View_layout
     {
         get
@@ -239,7 +252,7 @@ public class Settings : global::System.Configuration.ApplicationSettingsBase
 
     [global::System.Configuration.UserScopedSettingAttribute()]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Configuration.DefaultSettingValueAttribute("false")]
+    [global::System.Configuration.DefaultSettingValueAttribute("0")]
     public int container_graph_splitter
     {
         get
@@ -254,7 +267,7 @@ public class Settings : global::System.Configuration.ApplicationSettingsBase
 
     [global::System.Configuration.UserScopedSettingAttribute()]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Configuration.DefaultSettingValueAttribute("false")]
+    [global::System.Configuration.DefaultSettingValueAttribute("0")]
     public int container_mark_splitter
     {
         get
@@ -269,7 +282,7 @@ public class Settings : global::System.Configuration.ApplicationSettingsBase
 
     [global::System.Configuration.UserScopedSettingAttribute()]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Configuration.DefaultSettingValueAttribute("false")]
+    [global::System.Configuration.DefaultSettingValueAttribute("60")]
     public uint programdialog_delay_start
     {
         get
@@ -284,7 +297,7 @@ public class Settings : global::System.Configuration.ApplicationSettingsBase
 
     [global::System.Configuration.UserScopedSettingAttribute()]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Configuration.DefaultSettingValueAttribute("false")]
+    [global::System.Configuration.DefaultSettingValueAttribute("3600")]
     public uint programdialog_stop_time_value
     {
         get
@@ -299,7 +312,7 @@ public class Settings : global::System.Configuration.ApplicationSettingsBase
 
     [global::System.Configuration.UserScopedSettingAttribute()]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Configuration.DefaultSettingValueAttribute("false")]
+    [global::System.Configuration.DefaultSettingValueAttribute("100")]
     public uint programdialog_stop_samples
     {
         get
@@ -314,7 +327,7 @@ public class Settings : global::System.Configuration.ApplicationSettingsBase
 
     [global::System.Configuration.UserScopedSettingAttribute()]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Configuration.DefaultSettingValueAttribute("false")]
+    [global::System.Configuration.DefaultSettingValueAttribute("True")]
     public bool programdialog_stop_option
     {
         get
@@ -329,7 +342,7 @@ public class Settings : global::System.Configuration.ApplicationSettingsBase
 
     [global::System.Configuration.UserScopedSettingAttribute()]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Configuration.DefaultSettingValueAttribute("false")]
+    [global::System.Configuration.DefaultSettingValueAttribute("100")]
     public float fo_min_value
     {
         get
@@ -344,7 +357,7 @@ public class Settings : global::System.Configuration.ApplicationSettingsBase
 
     [global::System.Configuration.UserScopedSettingAttribute()]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Configuration.DefaultSettingValueAttribute("false")]
+    [global::System.Configuration.DefaultSettingValueAttribute("10")]
     public float Zoom
     {
         get
@@ -359,7 +372,7 @@ public class Settings : global::System.Configuration.ApplicationSettingsBase
 
     [global::System.Configuration.UserScopedSettingAttribute()]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Configuration.DefaultSettingValueAttribute("false")]
+    [global::System.Configuration.DefaultSettingValueAttribute("True")]
     public bool Fo_state
     {
         get
@@ -374,7 +387,7 @@ public class Settings : global::System.Configuration.ApplicationSettingsBase
 
     [global::System.Configuration.UserScopedSettingAttribute()]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Configuration.DefaultSettingValueAttribute("false")]
+    [global::System.Configuration.DefaultSettingValueAttribute("121.1")]
     public float fo_temperature_reference
     {
         get
@@ -389,7 +402,7 @@ public class Settings : global::System.Configuration.ApplicationSettingsBase
 
     [global::System.Configuration.UserScopedSettingAttribute()]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [global::System.Configuration.DefaultSettingValueAttribute("false")]
+    [global::System.Configuration.DefaultSettingValueAttribute("2")]
     public string Decimals
     {
         get

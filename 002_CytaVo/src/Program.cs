@@ -1,0 +1,30 @@
+using System;
+using System.Globalization;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Windows.Forms;
+
+[assembly: InternalsVisibleTo("Tests")]
+
+namespace CytaVo
+{
+	static class Program
+	{
+		[STAThread]
+		static void Main()
+		{
+			Thread.CurrentThread.CurrentUICulture = new CultureInfo(StartCulture());
+			Application.EnableVisualStyles();
+			Application.Run(new Main_Window());
+		}
+
+		/// <summary>
+		/// The language the chooser wrote, or English when it has not written one ("error").
+		/// </summary>
+		internal static string StartCulture()
+		{
+			string culture = new CStreamReader().ReadCulture();
+			return (culture == "error") ? "en" : culture;
+		}
+	}
+}
