@@ -57,4 +57,25 @@ internal class CConvertResistanceTemperature
 
         return _temperature;
     }
+
+    /// <summary>
+    /// Turns a raw sample, the sensor oscillator's frequency, into a temperature through a
+    /// calibration table (rows of period, duration, frequency, temperature in rising frequency):
+    /// linear in frequency between the resistances of the two rows that enclose it, the first or
+    /// last pair outside the table.
+    /// </summary>
+    public float FrequencyToTemperature(float[,] table, float frequency)
+    {
+        int i = 1;
+        float resistance_low, resistance_high;
+
+        while (i < table.GetLength(0) - 1 && table[i, 2] < frequency)
+        {
+            i++;
+        }
+        resistance_low = TemperatureToResistance(table[i - 1, 3]);
+        resistance_high = TemperatureToResistance(table[i, 3]);
+
+        return ResistanceToTemperature(resistance_low + (resistance_high - resistance_low) * (frequency - table[i - 1, 2]) / (table[i, 2] - table[i - 1, 2]));
+    }
 }

@@ -110,6 +110,23 @@ namespace CytaVo
             
         }
 
+        public void SetBarPercentage(int percentage)
+        {
+            DrawBar(picture_bar, ProgressBitmap, graph, percentage);
+        }
+
+        /// <summary>
+        /// Fills percentage of the bitmap's width from the left and shows it in the picture box.
+        /// Every progress bar of the program is drawn here.
+        /// </summary>
+        public static void DrawBar(PictureBox picture, Bitmap bitmap, Graphics graph, int percentage)
+        {
+            graph.Clear(Color.Bisque);
+            graph.FillRectangle(Brushes.SteelBlue, 0, 0, bitmap.Width * percentage / 100, bitmap.Height);
+            picture.Image = bitmap;
+            picture.Refresh();
+        }
+
         private void bu_cancel_Click(object sender, EventArgs e)
         {
             // Cancel only raises the flag; the dialog does not close itself here.

@@ -41,6 +41,17 @@ namespace CytaVo
 
         }
 
+        /// <summary>
+        /// The dialog edits the given port in place instead of the one InitializeComponent makes.
+        /// </summary>
+        public Port_Configuration(SerialPort port)
+        {
+            InitializeComponent();
+            // A port left open by an earlier transfer could not be renamed here.
+            port.Close();
+            serialPort = port;
+        }
+
         #region Methods (9)
 
         // Protected Methods (1) 
@@ -149,6 +160,11 @@ namespace CytaVo
             }
         }
 
+        private void backwork_autodetect_DoWork(object sender, DoWorkEventArgs e)
+        {
+            e.Result = GarvaRex_port.SearchPort(backwork_autodetect, e);
+        }
+
         private void button_cancel_Click(object sender, System.EventArgs e)
         {
             this.Close();
@@ -241,6 +257,7 @@ namespace CytaVo
             // backwork_autodetect
             // 
             this.backwork_autodetect.WorkerReportsProgress = true;
+            this.backwork_autodetect.WorkerSupportsCancellation = true;
             this.backwork_autodetect.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backwork_autodetect_DoWork);
             this.backwork_autodetect.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backwork_autodetect_RunWorkerCompleted);
             this.backwork_autodetect.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.backwork_autodetect_ProgressChanged);
