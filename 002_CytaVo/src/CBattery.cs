@@ -1,3 +1,4 @@
+using System;
 using System.Data.SqlClient;
 using System.IO.Ports;
 using System.Timers;
@@ -43,7 +44,8 @@ public class CBattery
         ushort code_battery_to_return;
 
         tempMSB = (byte)((uint)battery_float & 0xFF);
-        tempLSB = (byte)((uint)(((double)battery_float - tempMSB) * 100.0) & 0xFF);
+        // Rounded, as a float such as 3.59 is stored just below its hundredths.
+        tempLSB = (byte)((uint)Math.Round(((double)battery_float - tempMSB) * 100.0) & 0xFF);
 
         code_battery = (ushort)((ushort)(code_battery | tempMSB)); //Cast to ushort prevents loss due to type promotion.
         code_battery = (ushort)(code_battery << 8);

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Data;
 using System.Text;
 using System.Drawing;
+using System.IO;
 using System.Globalization;
 using System.Resources;
 
@@ -112,6 +113,22 @@ namespace CytaVo
 
         public static Settings Settings = new Settings();
         #endregion
+
+        public Program_Dlg(Settings _settings, string dateformat)
+        {
+            InitializeComponent();
+            Settings = _settings;
+            this.dateformat = dateformat;
+            GarvaRex = new CProtocolTrack();
+            SR = new CStreamReader();
+            SW = new CStreamWriter();
+            battery_class = new CBattery();
+        }
+
+        // The 20 samples rates of scroll_samplesrate, in seconds: 1 s to 30 s, 1 min to 30 min,
+        // 1 h to 12 h.
+        public static readonly uint[] samples_rates = { 1, 2, 5, 10, 15, 20, 30, 60, 120, 300, 600, 900, 1200, 1800,
+                                                        3600, 7200, 10800, 14400, 21600, 43200 };
 
         #region  Windows Form Designer generated code
         //
@@ -819,6 +836,102 @@ namespace CytaVo
 
                 UpdateProgressBar(0);
             }
+        }
+
+        private void Program_Dlg_Load(object sender, EventArgs e)
+        {
+            info = System.Threading.Thread.CurrentThread.CurrentUICulture;
+            LanRes = new ResourceManager("CytaVo." + info.ToString(), System.Reflection.Assembly.GetAssembly(typeof(Program_Dlg)));
+
+            datetime_start.CustomFormat = dateformat + " HH:mm:ss";
+            datetime_stop.CustomFormat = dateformat + " HH:mm:ss";
+            datetime_start.Value = DateTime.Now.AddSeconds(Settings.programdialog_delay_start);
+            datetime_stop.Value = datetime_start.Value.AddSeconds(Settings.programdialog_stop_time_value);
+
+            value_samplesnumber = Settings.programdialog_stop_samples;
+            scroll_samplesnumber.Value = (int)value_samplesnumber;
+            text_samplesnumber.Text = value_samplesnumber.ToString();
+            scroll_samplesrate_Scroll(null, null);
+
+            radio_samples.Checked = Settings.programdialog_stop_option;
+            radio_date.Checked = !Settings.programdialog_stop_option;
+            radio_click(null, null);
+            bu_back_Click(null, null);
+
+            width_program = picture_progress_program.Width;
+            height_program = picture_progress_program.Height;
+            unit_program = width_program / 100.0;
+            bmp_program = new Bitmap(width_program, height_program);
+            graph_program = Graphics.FromImage(bmp_program);
+            UpdateProgressBar(0);
+        }
+
+        private void scroll_samplesrate_Scroll(object sender, ScrollEventArgs e)
+        {
+            value_samplesrate = samples_rates[scroll_samplesrate.Value];
+            if (value_samplesrate < 60)
+                text_samplesrate.Text = value_samplesrate + " s";
+            else if (value_samplesrate < 3600)
+                text_samplesrate.Text = value_samplesrate / 60 + " min";
+            else
+                text_samplesrate.Text = value_samplesrate / 3600 + " h";
+        }
+
+        /// <summary>
+        /// Reads the logger's status, lowers its battery level by one programming, then sends the
+        /// validated schedule. Progress goes through the codes of work_program_ProgressChanged.
+        /// </summary>
+        private void work_program_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            ushort[] status = new ushort[11];
+            string id_single;
+            uint start;
+
+            e.Result = false;
+            if (GarvaRex.ReadStatus(status, out id_single) || check_cancel(e))
+                return;
+            adn_read = status[1];
+            battery_update = battery_class.decode(status[0]);
+            battery_class.program(ref battery_update);
+            work_program.ReportProgress(2);
+            progress_bar_precentatge = 50;
+            work_program.ReportProgress(1);
+            if (check_cancel(e))
+                return;
+
+            start = (uint)(datetime_start.Value - new DateTime(2000, 1, 1)).TotalSeconds;
+            if (GarvaRex.WriteProgram(start, (ushort)value_samplesrate, (ushort)value_samplesnumber,
+                                      battery_class.EncodeBattery(battery_update), text_idsingle_summary.Text))
+                return;
+            progress_bar_precentatge = 100;
+            work_program.ReportProgress(1);
+            e.Result = true;
+        }
+
+        private void UpdateProgressBar(int percentage)
+        {
+            DetectionDlg.DrawBar(picture_progress_program, bmp_program, graph_program, percentage);
+        }
+
+        /// <summary>
+        /// Shows the programmed logger and its battery, and stores the level in Tables\bat_adn.data,
+        /// the file CStreamReader.ReadBattery reads.
+        /// </summary>
+        private void UpdateBatteryFiles(uint adn, float battery)
+        {
+            BinaryWriter binWriter;
+            Bitmap bmp_battery = new Bitmap(picture_progress_battery.Width, picture_progress_battery.Height);
+
+            text_serialnumber.Text = adn.ToString();
+            text_partnumber.Text = "IC-1T";
+            text_batterypercentage.Text = string.Format("{0:N2} V", battery);
+            // The bar is full at the 3.6 V of a new battery.
+            DetectionDlg.DrawBar(picture_progress_battery, bmp_battery, Graphics.FromImage(bmp_battery), (int)Math.Min(100, battery / 3.6 * 100));
+
+            Directory.CreateDirectory(SW.path_tables);
+            binWriter = new BinaryWriter(File.Open(SW.path_tables + "\\bat_" + adn + ".data", FileMode.Create));
+            binWriter.Write(battery);
+            binWriter.Close();
         }
 
         /// <summary>

@@ -125,6 +125,20 @@ namespace CytaVo
         }
 
 
+        /// <summary>
+        /// One tick fills one more percent; at 100 the timer stops and the form closes.
+        /// </summary>
+        private void timer_progress_Tick(object sender, System.EventArgs e)
+        {
+            this.pb_step++;
+            DetectionDlg.DrawBar(this.picture_progress, this.bmp, this.graph, this.pb_step);
+            if (this.pb_step >= 100)
+            {
+                this.timer_progress.Stop();
+                this.Close();
+            }
+        }
+
         public static void Unused()
         {
         }
