@@ -260,6 +260,116 @@ partial class ManagerPrinter : IDisposable
         return sample;
     }
 
+    /// <summary>
+    /// Index in PrintPages of the next page to print.
+    /// </summary>
+    public int current_page = 0;
+
+    /// <summary>
+    /// Prints the next flagged page. The data table stays the current page until its last row is
+    /// printed. With no page flagged the job is cancelled, so nothing is printed.
+    /// </summary>
+    public void Pd_PrintPage(object sender, PrintPageEventArgs e)
+    {
+        while (current_page < PrintPages.Length && PrintPages[current_page] == 0)
+        {
+            current_page++;
+        }
+        if (current_page == PrintPages.Length)
+        {
+            e.Cancel = true;
+            return;
+        }
+        PrintPageLoop(current_page, e);
+        if (current_page != 2 || iRow >= DataToPrint.Rows.Count)
+        {
+            current_page++;
+        }
+        e.HasMorePages = Array.IndexOf(PrintPages, 1, current_page) >= 0;
+    }
+
+    public void PrintChart(PrintPageEventArgs Page)
+    {
+        Rectangle area = Page.MarginBounds;
+        using (Bitmap image = new Bitmap(ChartToPrint.Width, ChartToPrint.Height))
+        {
+            ChartToPrint.DrawToBitmap(image, new Rectangle(0, 0, image.Width, image.Height));
+            // Fitted to the page width, keeping the chart's proportions.
+            Page.Graphics.DrawImage(image, area.Left, area.Top, area.Width, area.Width * image.Height / image.Width);
+        }
+    }
+
+    /// <summary>
+    /// Prints a bold title and then one line per text from y on, and returns the y after them.
+    /// </summary>
+    private float PrintSection(PrintPageEventArgs Page, float y, string title, params string[] lines)
+    {
+        float x = Page.MarginBounds.Left;
+        Page.Graphics.DrawString(title, InfoTitleFont, Brushes.Black, x, y);
+        y += InfoTitleFont.GetHeight(Page.Graphics) * 1.5f;
+        foreach (string line in lines)
+        {
+            Page.Graphics.DrawString(line, StatusFont, Brushes.Black, x + 20, y);
+            y += StatusFont.GetHeight(Page.Graphics) * 1.3f;
+        }
+        return y + StatusFont.GetHeight(Page.Graphics);
+    }
+
+    public ValueType PrintEstadisticas(PrintPageEventArgs Page)
+    {
+        string format = "{0}: {1:N2} " + unidad;
+        return PrintSection(Page, Page.MarginBounds.Top, Language_in.GetString("print_statistics"),
+            string.Format(format, Language_in.GetString("print_mean"), mean),
+            string.Format(format, Language_in.GetString("print_median"), median),
+            string.Format(format, Language_in.GetString("print_deviation"), standard_dev),
+            string.Format(format + "  ({2}: {3:T} {3:d})", Language_in.GetString("print_max"), max_temp, Language_in.GetString("print_time"), max_time),
+            string.Format(format + "  ({2}: {3:T} {3:d})", Language_in.GetString("print_min"), min_temp, Language_in.GetString("print_time"), min_time));
+    }
+
+    public ValueType PrintInfoDevice(ValueType y, PrintPageEventArgs Page)
+    {
+        return PrintSection(Page, (float)y, Language_in.GetString("print_device_info"),
+            Language_in.GetString("print_firmware") + ": " + firmware_in,
+            Language_in.GetString("export_serialnumber") + ": " + serial_in,
+            Language_in.GetString("export_partnumber") + ": " + reference_in,
+            Language_in.GetString("export_datareleased") + ": " + released_in,
+            Language_in.GetString("export_sessionname") + ": " + session_in);
+    }
+
+    public ValueType PrintGeneralInfo(ValueType y, PrintPageEventArgs Page)
+    {
+        return PrintSection(Page, (float)y, Language_in.GetString("print_general_info"),
+            Language_in.GetString("print_total_samples") + ": " + GetTotalSamples());
+    }
+
+    /// <summary>
+    /// Prints the header and then rows from iRow on while they fit; iRow is left at the first row
+    /// not printed.
+    /// </summary>
+    public void PrintDataTable(PrintPageEventArgs Page)
+    {
+        Rectangle area = Page.MarginBounds;
+        List<DataGridViewColumn> columns = DataToPrint.Columns.Cast<DataGridViewColumn>().Where(column => column.Visible).ToList();
+        float width = area.Width / (float)columns.Count;
+        float height = DataGridFont.GetHeight(Page.Graphics) * 1.5f;
+        float y = area.Top;
+        int c;
+
+        for (c = 0; c < columns.Count; c++)
+        {
+            Page.Graphics.DrawString(columns[c].HeaderText, HeaderFont, Brushes.Black, new RectangleF(area.Left + c * width, y, width, height * 1.5f), strFormat);
+        }
+        y += height * 1.5f;
+        Page.Graphics.DrawLine(Pens.Black, area.Left, y, area.Right, y);
+        for (; iRow < DataToPrint.Rows.Count && y + height <= area.Bottom; iRow++, y += height)
+        {
+            for (c = 0; c < columns.Count; c++)
+            {
+                Page.Graphics.DrawString(Convert.ToString(DataToPrint.Rows[iRow].Cells[columns[c].Index].Value), DataGridFont, Brushes.Black, new RectangleF(area.Left + c * width, y, width, height), strFormat);
+            }
+        }
+    }
+
     protected virtual void Dispose(bool disposing)
     {
         if (disposing)
