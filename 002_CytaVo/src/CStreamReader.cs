@@ -264,6 +264,30 @@ public class CStreamReader
         return null;
     }
 
+    /// <summary>
+    /// True when the file's two leading strings are the key hash and the hash of the rest of the
+    /// file, as CStreamWriter.WriteDataIconSaveDialogHASH writes them.
+    /// </summary>
+    public bool CheckDataIconHash(String path)
+    {
+        CCryptoFile crypto = new CCryptoFile();
+        bool result;
+
+        using (BinaryReader binReader = new BinaryReader(File.Open(path, FileMode.Open, FileAccess.Read, FileShare.Read)))
+        {
+            try
+            {
+                result = crypto.CheckHashKey(binReader.ReadString());
+                result = binReader.ReadString() == crypto.GetHashData(binReader) && result;
+            }
+            catch (EndOfStreamException)
+            {
+                result = false;
+            }
+        }
+        return result;
+    }
+
     public String ReadCulture()
     {
         BinaryReader binReader = null;

@@ -96,4 +96,50 @@ public class CStreamWriter
 
         return true;
     }
+
+    /// <summary>
+    /// Writes the samples 0 to last_index: the key hash and the hash of the body as two strings,
+    /// then the body (sample count, unit flag, five device strings, then per sample the time as
+    /// ToBinary, the index and the temperature), which the CStreamReader.ReadDataIcon*OpenDialog
+    /// methods read back. Returns false when the file cannot be written.
+    /// </summary>
+    public bool WriteDataIconSaveDialogHASH(String path, DateTime[] time, uint last_index, float[] temperature, bool unit,
+                                            String firmware, String serial_number, String part_number, String date_released, String session)
+    {
+        MemoryStream body = new MemoryStream();
+        BinaryWriter binWriter = new BinaryWriter(body);
+        CCryptoFile crypto = new CCryptoFile();
+        uint i;
+
+        binWriter.Write(last_index + 1);
+        binWriter.Write(unit);
+        binWriter.Write(firmware);
+        binWriter.Write(serial_number);
+        binWriter.Write(part_number);
+        binWriter.Write(date_released);
+        binWriter.Write(session);
+        for (i = 0; i <= last_index; i++)
+        {
+            binWriter.Write(time[i].ToBinary());
+            binWriter.Write(i);
+            binWriter.Write(temperature[i]);
+        }
+        binWriter.Flush();
+
+        try
+        {
+            using (binWriter = new BinaryWriter(File.Open(path, FileMode.Create, FileAccess.Write)))
+            {
+                binWriter.Write(crypto.GetHashKey());
+                body.Position = 0;
+                binWriter.Write(crypto.GetHashData(new BinaryReader(body)));
+                binWriter.Write(body.ToArray());
+            }
+        }
+        catch (IOException)
+        {
+            return false;
+        }
+        return true;
+    }
 }

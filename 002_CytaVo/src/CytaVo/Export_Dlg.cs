@@ -134,8 +134,12 @@ namespace CytaVo
             filter = extension + "(*" + ext + ")" + "|*" + ext;
             savefile.Filter = filter;
             // The file is written in the FileOk handler, not after ShowDialog returns. Cancelling
-            // the save dialog writes nothing.
-            savefile.ShowDialog();
+            // the save dialog writes nothing. The handler's Close is repeated here: Mono does not
+            // close this dialog while the save dialog is still open over it.
+            if (savefile.ShowDialog() == DialogResult.OK)
+            {
+                this.Close();
+            }
         }
 
         private void InitializeComponent()
@@ -378,6 +382,29 @@ namespace CytaVo
             this.group_header.PerformLayout();
             this.ResumeLayout(false);
 
+        }
+
+        private void Export_Dlg_Load(object sender, System.EventArgs e)
+        {
+            info = System.Threading.Thread.CurrentThread.CurrentUICulture;
+            LanRes = new ResourceManager("CytaVo." + info.ToString(), System.Reflection.Assembly.GetAssembly(typeof(Export_Dlg)));
+
+            combo_extension.Items.AddRange(new object[] { ".csv", ".xls" });
+            combo_separator.Items.AddRange(new object[] { ';', ',', '\t' });
+            combo_dateformat.Items.AddRange(new object[] { "dd/MM/yyyy HH:mm:ss", "MM/dd/yyyy HH:mm:ss", "yyyy-MM-dd HH:mm:ss", "HH:mm:ss" });
+            combo_decimals.Items.AddRange(new object[] { "0", "1", "2", "3", "4" });
+            combo_extension.SelectedIndex = 0;
+            combo_separator.SelectedIndex = 0;
+            combo_dateformat.SelectedIndex = 0;
+            combo_decimals.SelectedIndex = 0;
+
+            samples_number = temperature.Length;
+            samples_rate = (time.Length > 1) ? (int)(time[1] - time[0]).TotalSeconds : 0;
+            // "Default" means the working directory, where the dialog opens anyway.
+            if (default_folder != "Default")
+            {
+                savefile.InitialDirectory = default_folder;
+            }
         }
 
         private void savefile_FileOk(object sender, System.ComponentModel.CancelEventArgs e)

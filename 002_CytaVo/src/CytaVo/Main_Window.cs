@@ -19,6 +19,15 @@ namespace CytaVo
 	{
 		public static Settings Settings = new Settings();
 
+		public Main_Window()
+		{
+			InitializeComponent();
+			GarvaRex = new CProtocolTrack();
+			SR = new CStreamReader();
+			SW = new CStreamWriter();
+			battery = new CBattery();
+		}
+
 		public readonly CProtocolTrack GarvaRex;
 
 		public readonly CStreamReader SR;
@@ -2266,9 +2275,9 @@ namespace CytaVo
 				{
 					chart_main.ChartAreas["ChartArea_Temperature"].AxisY.Minimum = num - num * (double)0.1f;
 				}
-				// If the new minimum is not below the Fo axis maximum, both bounds go back to NaN,
-				// which restores automatic scaling.
-				if (chart_main.ChartAreas["ChartArea_Temperature"].AxisY.Minimum >= chart_main.ChartAreas["ChartArea_Temperature"].AxisY2.Maximum)
+				// If the new minimum is not below the new maximum (all readings 0), both bounds go
+				// back to NaN, which restores automatic scaling.
+				if (chart_main.ChartAreas["ChartArea_Temperature"].AxisY.Minimum >= chart_main.ChartAreas["ChartArea_Temperature"].AxisY.Maximum)
 				{
 					chart_main.ChartAreas["ChartArea_Temperature"].AxisY.Maximum = double.NaN;
 					chart_main.ChartAreas["ChartArea_Temperature"].AxisY.Minimum = double.NaN;
@@ -2467,7 +2476,7 @@ namespace CytaVo
 					{
 						customMessageBox.text_message.Text = LanRes.GetString("export_text_info");
 						customMessageBox.text_title = "ICONLog";
-						text = Environment.CurrentDirectory + "\\resources" + "\\error.png";
+						text = Path.Combine(Environment.CurrentDirectory, "resources", "error.png");
 						// The icon is loaded from a resources folder under the working directory
 						// and is not disposed here.
 						bitmap = new Bitmap(text);
@@ -3166,6 +3175,308 @@ namespace CytaVo
 					break;
 				}
 			}
+		}
+
+		/// <summary>
+		/// Keeps the status words in the order the logger sends them.
+		/// </summary>
+		private void store_status(ushort[] status)
+		{
+			battery_level_status = status[0];
+			adn_status = status[1];
+			battery_time_low_status = status[2];
+			battery_time_high_status = status[3];
+			index_samples_status = status[4];
+			samples_rate_status = status[5];
+			firmware_status = status[6];
+			birthday_status = status[7];
+			time_start_low_status = status[8];
+			time_start_high_status = status[9];
+			flag_read_status = status[10];
+		}
+
+		private void back_DoWork(object sender, DoWorkEventArgs e)
+		{
+			ushort[] status = new ushort[11];
+			backgroundwork_status.ReportProgress(0);
+			e.Result = !GarvaRex.ReadStatus(status, out id_single_read);
+			if ((bool)e.Result)
+			{
+				store_status(status);
+			}
+			else
+			{
+				GarvaRex.WriteSynch();
+			}
+		}
+
+		private void back_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+		{
+			Exception ex = null;
+			try
+			{
+				Dlg.Close();
+				if (e.Cancelled)
+				{
+					MessageBox.Show(LanRes.GetString("ic_detecting_cancelled"), "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				}
+				else if (!(bool)e.Result)
+				{
+					MessageBox.Show(LanRes.GetString("ic_notdetected"), "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				}
+				else
+				{
+					status_battery.Text = string.Format("{0:N2} V", battery.decode((ushort)battery_level_status));
+					status_serial_number.Text = adn_status.ToString();
+					status_part_number.Text = "IC-1T";
+					status_com.Text = serialport_track.PortName;
+				}
+			}
+			catch (Exception ex2)
+			{
+				ex = ex2;
+				MessageBox.Show(LanRes.GetString("exception_message") + "\n" + ex.Message, "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			}
+		}
+
+		/// <summary>
+		/// Reads the status, every stored sample in blocks of up to 64, then turns the raw values
+		/// into temperatures through the logger's calibration table. Sample i was taken at start +
+		/// i * samples rate.
+		/// </summary>
+		private void backgroundwork_read_DoWork(object sender, DoWorkEventArgs e)
+		{
+			ushort[] status = new ushort[11];
+			ushort[] raw;
+			float[,] table;
+			byte count;
+			int i;
+			CConvertResistanceTemperature convert = new CConvertResistanceTemperature();
+			backgroundwork_read.ReportProgress(0);
+			e.Result = false;
+			adn_read = 0u;
+			if (GarvaRex.ReadStatus(status, out id_single_read))
+			{
+				GarvaRex.WriteSynch();
+				return;
+			}
+			store_status(status);
+			adn_read = adn_status;
+			valor_index_samples_read = index_samples_status;
+			battery_level_read = battery_level_status;
+			birthday_read = birthday_status;
+			firmware_read = firmware_status;
+			time_start_initial_read = new DateTime(2000, 1, 1).AddSeconds(time_start_low_status | (time_start_high_status << 16));
+			raw = new ushort[valor_index_samples_read];
+			// A logger that has stored no sample yet has nothing to show.
+			if (raw.Length == 0)
+			{
+				return;
+			}
+			for (i = 0; i < raw.Length; i += count)
+			{
+				count = (byte)Math.Min(64, raw.Length - i);
+				if (check_cancel(e) || GarvaRex.ReadSamples((ushort)i, count, raw, i))
+				{
+					GarvaRex.WriteSynch();
+					return;
+				}
+				backgroundwork_read.ReportProgress(Math.Max(1, (i + count) * 100 / raw.Length));
+			}
+			if (!SR.CheckTableCalibration(adn_read.ToString()))
+			{
+				return;
+			}
+			table = SR.ReadTableCalibration(adn_read.ToString());
+			timetable_read = new DateTime[raw.Length];
+			valor_temperatura_final_read = new float[raw.Length];
+			for (i = 0; i < raw.Length; i++)
+			{
+				timetable_read[i] = ((DateTime)time_start_initial_read).AddSeconds((double)i * samples_rate_status);
+				valor_temperatura_final_read[i] = convert.FrequencyToTemperature(table, raw[i]);
+			}
+			e.Result = true;
+		}
+
+		private void backgroundwork_read_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+		{
+			Exception ex = null;
+			try
+			{
+				Dlg.Close();
+				if (e.Cancelled)
+				{
+					MessageBox.Show(LanRes.GetString("ic_read_cancelled"), "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				}
+				else if (!(bool)e.Result)
+				{
+					if (adn_read != 0 && !SR.CheckTableCalibration(adn_read.ToString()))
+					{
+						MessageBox.Show(LanRes.GetString("ic_no_calibration") + adn_read, "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					}
+					else
+					{
+						MessageBox.Show(LanRes.GetString("ic_read_error"), "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					}
+				}
+				else
+				{
+					warningDataNotSaved();
+					label_value_firmware.Text = string.Format("{0}.{1:D2}", firmware_read >> 8, firmware_read & 0xFF);
+					label_value_serial.Text = adn_read.ToString();
+					label_value_partnumber.Text = "IC-1T";
+					label_value_released.Text = new DateTime(2000, 1, 1).AddDays(birthday_read).ToShortDateString();
+					FileNametoolStrip.Visible = false;
+					// The logger's values are in Celsius: converted when the menu shows Fahrenheit.
+					plot_chart(timetable_read, valor_temperatura_final_read, true, !menu_unit_celsius.Checked, id_single_read);
+				}
+			}
+			catch (Exception ex2)
+			{
+				ex = ex2;
+				MessageBox.Show(LanRes.GetString("exception_message") + "\n" + ex.Message, "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			}
+		}
+
+		private void backgroundwork_autodetect_DoWork(object sender, DoWorkEventArgs e)
+		{
+			GarvaRex.m_serialPort = serialport_track;
+			e.Result = GarvaRex.SearchPort(backgroundwork_autodetect, e);
+		}
+
+		/// <summary>
+		/// Shows time and temperatures. With convert, temps are converted in place to Fahrenheit
+		/// (grados true) or back to Celsius (grados false); without it they are already in the unit
+		/// the menu shows, Celsius with grados true and Fahrenheit with grados false.
+		/// </summary>
+		private void plot_chart(DateTime[] time, float[] temps, bool grados, bool convert, string session)
+		{
+			int i;
+			string text = ((!menu_unit_celsius.Checked) ? "ºF" : "ºC");
+			if (convert)
+			{
+				for (i = 0; i < temps.Length; i++)
+				{
+					temps[i] = (grados ? (temps[i] * 1.8f + 32f) : ((temps[i] - 32f) / 1.8f));
+				}
+			}
+			timetable_plot = time;
+			valor_temperatura_final_plot = temps;
+			valor_fo = Fo_Calculation((time.Length > 1) ? (int)(time[1] - time[0]).TotalSeconds : 0, grados, convert);
+			chart_main.Series["Temperature"].Points.Clear();
+			chart_main.Series["Fo"].Points.Clear();
+			for (i = 0; i < temps.Length; i++)
+			{
+				chart_main.Series["Temperature"].Points.AddXY(time[i], temps[i]);
+				chart_main.Series["Fo"].Points.AddXY(time[i], valor_fo[i]);
+			}
+			chart_main.ChartAreas["ChartArea_Temperature"].AxisY.Title = LanRes.GetString("grid_temperature") + " [ " + text + " ]";
+			label_value_datasession.Text = session;
+			chart_main.Visible = true;
+			chart_main_CursorPositionChanging(null, new CursorEventArgs(null, null, chart_main.ChartAreas["ChartArea_Temperature"].CursorX.Position));
+			fill_data_table(time, temps, valor_fo);
+			group_device_info.Visible = menu_view_device_information.Checked;
+			group_markers.Visible = menu_view_device_markers.Checked;
+			check_device_information_area();
+			// The statistics handler computes the panel when it turns it on.
+			if (menu_view_device_statistical.Checked)
+			{
+				menu_view_device_statistical.Checked = false;
+				menu_view_device_statistical_Click(null, null);
+			}
+			menu_view_layout_combo_SelectedIndexChanged(null, null);
+		}
+
+		/// <summary>
+		/// Refuses a file whose hashes do not match, then shows it in the menu's unit.
+		/// </summary>
+		private unsafe void openfile_FileOk(object sender, CancelEventArgs e)
+		{
+			string fileName = openfile.FileName;
+			bool unit = true;
+			float[] temps = null;
+			string[] array = null;
+			Exception ex = null;
+			try
+			{
+				if (!SR.CheckDataIconHash(fileName))
+				{
+					MessageBox.Show(LanRes.GetString("file_not_valid"), "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					return;
+				}
+				warningDataNotSaved();
+				temps = SR.ReadDataIconTemperatureOpenDialog(fileName, &unit);
+				array = SR.ReadDataIconInfoOpenDialog(fileName);
+				label_value_firmware.Text = array[0];
+				label_value_serial.Text = array[1];
+				label_value_partnumber.Text = array[2];
+				label_value_released.Text = array[3];
+				plot_chart(SR.ReadDataIconTimeOpenDialog(fileName), temps, unit, unit != menu_unit_celsius.Checked, array[4]);
+				FileNametoolStrip.Visible = true;
+				FileNametoolStrip.Text = fileName;
+			}
+			catch (Exception ex2)
+			{
+				ex = ex2;
+				MessageBox.Show(LanRes.GetString("exception_message") + "\n" + ex.Message, "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			}
+		}
+
+		private void menu_options_language_Click(object sender, EventArgs e)
+		{
+			using (Installer_Dialog.Form1 form = new Installer_Dialog.Form1())
+			{
+				form.ShowDialog();
+			}
+			MessageBox.Show(LanRes.GetString("language_next_start"), "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+		}
+
+		/// <summary>
+		/// Index of the plotted sample nearest to an X position given as OLE date.
+		/// </summary>
+		internal int marker_index(double position)
+		{
+			int num = 0;
+			int i;
+			for (i = 1; i < timetable_plot.Length; i++)
+			{
+				if (Math.Abs(timetable_plot[i].ToOADate() - position) < Math.Abs(timetable_plot[num].ToOADate() - position))
+				{
+					num = i;
+				}
+			}
+			return num;
+		}
+
+		/// <summary>
+		/// Puts the cursor on the sample nearest the new position and shows that sample in the
+		/// markers panel, in the shown unit and decimals.
+		/// </summary>
+		private void chart_main_CursorPositionChanging(object sender, CursorEventArgs e)
+		{
+			if (timetable_plot == null || timetable_plot.Length == 0)
+			{
+				return;
+			}
+			int num = marker_index(e.NewPosition);
+			string text = ((!menu_unit_celsius.Checked) ? " ºF" : " ºC");
+			chart_main.ChartAreas["ChartArea_Temperature"].CursorX.Position = timetable_plot[num].ToOADate();
+			text_marker_x.Text = string.Format("{0:" + (string)combo_axis_dateformat.SelectedItem + "}", timetable_plot[num]);
+			text_marker_y.Text = string.Format("{0:N" + Settings.Decimals + "}", valor_temperatura_final_plot[num]) + text;
+		}
+
+		/// <summary>
+		/// The left and right arrows move the cursor one sample.
+		/// </summary>
+		private void chart_main_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+		{
+			if ((e.KeyCode != Keys.Left && e.KeyCode != Keys.Right) || timetable_plot == null || timetable_plot.Length == 0)
+			{
+				return;
+			}
+			int num = marker_index(chart_main.ChartAreas["ChartArea_Temperature"].CursorX.Position) + ((e.KeyCode == Keys.Left) ? (-1) : 1);
+			num = Math.Max(0, Math.Min(timetable_plot.Length - 1, num));
+			chart_main_CursorPositionChanging(null, new CursorEventArgs(null, null, timetable_plot[num].ToOADate()));
 		}
 	}
 }
