@@ -2803,6 +2803,8 @@ namespace CytaVo
 			// becomes "{0:HH:mm}".
 			string text2 = "{0:" + (string)combo_axis_dateformat.SelectedItem + "}";
 			string format = "{0:N" + Settings.Decimals + "}";
+			// Added at once: Mono lays the grid out again after each row added alone.
+			DataGridViewRow[] rows = new DataGridViewRow[valor_temperatura_final_plot.Length];
 			num = 0;
 			for (num = 0; num < valor_temperatura_final_plot.Length; num++)
 			{
@@ -2816,8 +2818,10 @@ namespace CytaVo
 					text4,
 					text5
 				};
-				DataGrid.Rows.Add(values);
+				rows[num] = new DataGridViewRow();
+				rows[num].CreateCells(DataGrid, values);
 			}
+			DataGrid.Rows.AddRange(rows);
 			DataGrid.Visible = true;
 		}
 
