@@ -344,7 +344,7 @@ partial class ManagerPrinter : IDisposable
 
     /// <summary>
     /// Prints the header and then rows from iRow on while they fit; iRow is left at the first row
-    /// not printed.
+    /// not printed. Cells are drawn at a point: Mono prints no text drawn into a rectangle.
     /// </summary>
     public void PrintDataTable(PrintPageEventArgs Page)
     {
@@ -357,7 +357,7 @@ partial class ManagerPrinter : IDisposable
 
         for (c = 0; c < columns.Count; c++)
         {
-            Page.Graphics.DrawString(columns[c].HeaderText, HeaderFont, Brushes.Black, new RectangleF(area.Left + c * width, y, width, height * 1.5f), strFormat);
+            Page.Graphics.DrawString(columns[c].HeaderText, HeaderFont, Brushes.Black, area.Left + c * width, y);
         }
         y += height * 1.5f;
         Page.Graphics.DrawLine(Pens.Black, area.Left, y, area.Right, y);
@@ -365,7 +365,7 @@ partial class ManagerPrinter : IDisposable
         {
             for (c = 0; c < columns.Count; c++)
             {
-                Page.Graphics.DrawString(Convert.ToString(DataToPrint.Rows[iRow].Cells[columns[c].Index].Value), DataGridFont, Brushes.Black, new RectangleF(area.Left + c * width, y, width, height), strFormat);
+                Page.Graphics.DrawString(Convert.ToString(DataToPrint.Rows[iRow].Cells[columns[c].Index].Value), DataGridFont, Brushes.Black, area.Left + c * width, y);
             }
         }
     }
