@@ -22,9 +22,9 @@ public class DeviceTests : IClassFixture<ReadLink>
 		return window;
 	}
 
-	static System.Collections.Generic.List<string> Work(Main_Window window, string button, string worker)
+	static System.Collections.Generic.List<string> Work(Main_Window window, string button, string worker, bool cancel = false)
 	{
-		return Ui.Run(() => Ui.Click(window, button), () => !Ui.Get<System.ComponentModel.BackgroundWorker>(window, worker).IsBusy);
+		return Ui.Run(() => Ui.Click(window, button), () => !Ui.Get<System.ComponentModel.BackgroundWorker>(window, worker).IsBusy, cancel);
 	}
 
 	[Fact]
@@ -51,14 +51,23 @@ public class DeviceTests : IClassFixture<ReadLink>
 	{
 		Main_Window window = Window(link.Port);
 		Assert.Empty(Work(window, "tool_bu_leer_Click", "backgroundwork_read"));
-		Assert.Equal(30, window.timetable_plot.Length);
-		Assert.Equal(TimeSpan.FromSeconds(60), window.timetable_plot[1] - window.timetable_plot[0]);
+		Assert.Equal(3600, window.timetable_plot.Length);
+		Assert.Equal(TimeSpan.FromSeconds(1), window.timetable_plot[1] - window.timetable_plot[0]);
 		Assert.InRange((DateTime.Now - window.timetable_plot[0]).TotalSeconds, 3590, 3610);
-		Assert.InRange(window.valor_temperatura_final_plot[0], 24f, 26f);
+		Assert.InRange(window.valor_temperatura_final_plot[0], 24.9f, 25.1f);
 		Assert.InRange(window.valor_temperatura_final_plot.Max(), 121f, 122f);
-		Assert.True(window.valor_fo[29] > 1f);
+		Assert.True(window.valor_fo[3599] > 1f);
 		Assert.Equal("4321", Ui.Get<Label>(window, "label_value_serial").Text);
 		Assert.Equal("RUN-7", Ui.Get<Label>(window, "label_value_datasession").Text);
+		window.Hide();
+	}
+
+	[Fact]
+	public void CancelStopsTheReadWithAMessage()
+	{
+		Main_Window window = Window(link.Port);
+		Assert.Equal(new[] { Ui.En("ic_read_cancelled") }, Work(window, "tool_bu_leer_Click", "backgroundwork_read", true));
+		Assert.Null(window.timetable_plot);
 		window.Hide();
 	}
 
@@ -94,7 +103,7 @@ public class DeviceTests : IClassFixture<ReadLink>
 	public void RefusedRequestAndBadChecksumAreErrors()
 	{
 		CProtocolTrack protocol = new CProtocolTrack { m_serialPort = link.Open() };
-		Assert.True(protocol.ReadSamples(1000, 1, new ushort[1], 0));
+		Assert.True(protocol.ReadSamples(5000, 1, new ushort[1], 0));
 		Assert.False(protocol.WriteSynch());
 		tTrama reply = new tTrama { Buff = new byte[] { (byte)'S', 0x40, 0x3D }, length = 3 };
 		Assert.False(protocol.TestErrores(ref reply, ref reply));

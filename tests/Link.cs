@@ -47,7 +47,7 @@ public abstract class Link : IDisposable
 
 public class ReadLink : Link
 {
-	public ReadLink() : base("/dev/ttyUSB7", "--adn 4321 --start-ago 3600 --rate 60 --samples 30 --id RUN-7") { }
+	public ReadLink() : base("/dev/ttyUSB7", "--adn 4321 --start-ago 3600 --rate 1 --samples 3600 --id RUN-7") { }
 }
 
 public class ProgramLink : Link

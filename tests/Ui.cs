@@ -41,14 +41,19 @@ static class Ui
 
 	/// <summary>
 	/// Runs action, pumping messages until done() holds, and returns the texts of the modal
-	/// boxes that opened meanwhile, each closed at once.
+	/// boxes that opened meanwhile, each closed at once; with cancel, Cancel is pressed in the
+	/// progress dialog.
 	/// </summary>
-	public static List<string> Run(Action action, Func<bool> done = null)
+	public static List<string> Run(Action action, Func<bool> done = null, bool cancel = false)
 	{
 		List<string> texts = new List<string>();
-		System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+		System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 20 };
 		timer.Tick += (s, e) =>
 		{
+			foreach (DetectionDlg progress in Application.OpenForms.OfType<DetectionDlg>().Where(f => cancel && f.Visible))
+			{
+				progress.bu_cancel.PerformClick();
+			}
 			foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !(f is DetectionDlg)).ToList())
 			{
 				FieldInfo text = form.GetType().GetField("msgbox_text", All);

@@ -191,6 +191,8 @@ namespace IC1T
             payload.CopyTo(f, 0);
             f[payload.Length] = (byte)crc;
             f[payload.Length + 1] = (byte)(crc >> 8);
+            // As long as the frame takes on the logger's 19200 baud line, 10 bits a byte.
+            Thread.Sleep(f.Length * 10 * 1000 / 19200);
             port.Write(f, 0, f.Length);
             port.Flush();
         }
