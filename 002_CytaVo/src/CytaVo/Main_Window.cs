@@ -3219,22 +3219,17 @@ namespace CytaVo
 			Exception ex = null;
 			try
 			{
+				// A cancelled or failed detection ends as an autodetection does.
+				if (e.Cancelled || !(bool)e.Result)
+				{
+					backgroundwork_autodetect_RunWorkerCompleted(sender, e);
+					return;
+				}
 				Dlg.Close();
-				if (e.Cancelled)
-				{
-					MessageBox.Show(LanRes.GetString("ic_detecting_cancelled"), "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-				}
-				else if (!(bool)e.Result)
-				{
-					MessageBox.Show(LanRes.GetString("ic_notdetected"), "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-				}
-				else
-				{
-					status_battery.Text = string.Format("{0:N2} V", battery.decode((ushort)battery_level_status));
-					status_serial_number.Text = adn_status.ToString();
-					status_part_number.Text = "IC-1T";
-					status_com.Text = serialport_track.PortName;
-				}
+				status_battery.Text = string.Format("{0:N2} V", battery.decode((ushort)battery_level_status));
+				status_serial_number.Text = adn_status.ToString();
+				status_part_number.Text = "IC-1T";
+				status_com.Text = serialport_track.PortName;
 			}
 			catch (Exception ex2)
 			{
