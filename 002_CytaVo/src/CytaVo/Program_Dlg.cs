@@ -926,7 +926,10 @@ namespace CytaVo
             text_partnumber.Text = "IC-1T";
             text_batterypercentage.Text = string.Format("{0:N2} V", battery);
             // The bar is full at the 3.6 V of a new battery.
-            DetectionDlg.DrawBar(picture_progress_battery, bmp_battery, Graphics.FromImage(bmp_battery), (int)Math.Min(100, battery / 3.6 * 100));
+            using (Graphics graph_battery = Graphics.FromImage(bmp_battery))
+            {
+                DetectionDlg.DrawBar(picture_progress_battery, bmp_battery, graph_battery, (int)Math.Min(100, battery / 3.6 * 100));
+            }
 
             Directory.CreateDirectory(SW.path_tables);
             binWriter = new BinaryWriter(File.Open(SW.path_tables + "\\bat_" + adn + ".data", FileMode.Create));
