@@ -78,7 +78,7 @@ public class ProgramTests : IClassFixture<ProgramLink>
 		Assert.Equal("STERIL-9", id);
 		Assert.Equal(120, status[5]);
 		Assert.Equal(start, new DateTime(2000, 1, 1).AddSeconds(status[8] | (status[9] << 16)));
-		Assert.Equal(new CBattery().EncodeBattery(3.59f), status[0]);
+		Assert.Equal(0x033B, status[0]);
 		Assert.Equal(3.59f, new CStreamReader().ReadBattery("4322"), 3);
 	}
 }

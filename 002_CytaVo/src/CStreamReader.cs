@@ -65,7 +65,7 @@ public class CStreamReader
                 table_calibration[i, 2] = binReader.ReadSingle(); //frequency
                 table_calibration[i, 3] = binReader.ReadSingle(); //temeprature
 
-                a = binReader.PeekChar();
+                a = binReader.BaseStream.Position < binReader.BaseStream.Length ? 0 : -1;
                 i++;
             }
 

@@ -257,11 +257,7 @@ namespace IC1T
                 for (int T = -40; T <= 160; T += 5)
                 {
                     double f = K * Resistance(T);
-                    // The program peeks a UTF-8 char between rows (BinaryReader.PeekChar), which throws on some
-                    // byte runs: the low byte of the period is kept ASCII (a change below 2e-5 of the period).
-                    byte[] period = BitConverter.GetBytes((float)(1 / f));
-                    period[0] &= 0x7F;
-                    w.Write(period); w.Write((float)Gate); w.Write((float)f); w.Write((float)T);
+                    w.Write((float)(1 / f)); w.Write((float)Gate); w.Write((float)f); w.Write((float)T);
                 }
             }
         }
