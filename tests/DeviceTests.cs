@@ -47,6 +47,27 @@ public class DeviceTests : IClassFixture<ReadLink>
 	}
 
 	[Fact]
+	public void DetectFindsALoggerPluggedInAgainWithoutAutodetect()
+	{
+		Main_Window window = Window("/dev/ttyUSB5");
+		using (new Link("/dev/ttyUSB5", "--adn 777"))
+		{
+			Assert.Empty(Work(window, "tool_bu_detect_Click", "backgroundwork_status"));
+			Assert.True(window.Dlg.IsDisposed);
+		}
+		using (new Link("/dev/ttyUSB5", "--adn 778 --battery 2.87"))
+		{
+			// The first exchange fails on the port of the logger that is gone, and closes it.
+			Work(window, "tool_bu_detect_Click", "backgroundwork_status");
+			Assert.Empty(Work(window, "tool_bu_detect_Click", "backgroundwork_status"));
+		}
+		Assert.Equal("778", Ui.Get<ToolStripStatusLabel>(window, "status_serial_number").Text);
+		Assert.Equal(string.Format("{0:N2} V", 2.87), Ui.Get<ToolStripStatusLabel>(window, "status_battery").Text);
+		window.serialport_track.Close();
+		window.Hide();
+	}
+
+	[Fact]
 	public void ReadShowsTheLoggedRunThroughTheCalibration()
 	{
 		Main_Window window = Window(link.Port);

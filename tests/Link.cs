@@ -7,11 +7,11 @@ using System.IO.Ports;
 /// A serial link to the IC-1T stand-in (stubs/link.sh) on a port of the tests' own, with its
 /// calibration table where the program looks for it.
 /// </summary>
-public abstract class Link : IDisposable
+public class Link : IDisposable
 {
 	public readonly string Port;
 
-	protected Link(string port, string options)
+	public Link(string port, string options)
 	{
 		Port = port;
 		Script(port + " " + Path.Combine(Environment.CurrentDirectory, "AppData", "ID") + " " + options);

@@ -120,6 +120,9 @@ public class CProtocolTrack : IDisposable
         }
         catch (Exception)
         {
+            // Closed, so that the next exchange opens the port afresh: a logger plugged in again
+            // is a new device behind the same name.
+            m_serialPort.Close();
             return true;
         }
         return ProcesaRespuesta(ref pet, ref rec);

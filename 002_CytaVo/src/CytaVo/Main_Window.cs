@@ -2840,6 +2840,7 @@ namespace CytaVo
 				{
 				case 0:
 					Dlg.ShowDialog();
+					Dlg.Dispose();
 					break;
 				default:
 					// The dialog's close flag turns the next progress report into a cancellation
@@ -2873,6 +2874,7 @@ namespace CytaVo
 				{
 				case 0:
 					Dlg.ShowDialog();
+					Dlg.Dispose();
 					break;
 				default:
 					if (Dlg.flag_close)
@@ -2918,6 +2920,7 @@ namespace CytaVo
 				{
 				case 0:
 					Dlg.ShowDialog();
+					Dlg.Dispose();
 					break;
 				default:
 					if (Dlg.flag_close)

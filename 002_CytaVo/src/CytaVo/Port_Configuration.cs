@@ -108,9 +108,12 @@ namespace CytaVo
             int percentage = e.ProgressPercentage;
             // Progress 0 opens the modal dialog. ShowDialog blocks this handler until the dialog
             // closes, while later progress events are still handled through its message loop.
+            // It is disposed once closed, here: Mono's modal loop never ends for a dialog
+            // disposed inside it.
             if (percentage == 0)
             {
                 Dlg.ShowDialog();
+                Dlg.Dispose();
                 return;
             }
             // Cancellation is requested the next time progress is reported after the user closes
