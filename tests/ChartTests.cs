@@ -1,3 +1,5 @@
+using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using CytaVo;
@@ -60,6 +62,38 @@ public class ChartTests
 		Assert.True(Area(window).AxisX.MajorGrid.Enabled && Ui.Get<ToolStripMenuItem>(window, "menu_xaxis_grid").Checked);
 		Ui.Click(window, "menu_right_chart_grid_Y_Click");
 		Assert.False(Area(window).AxisY.MajorGrid.Enabled || Area(window).AxisY2.MajorGrid.Enabled || Ui.Get<ToolStripMenuItem>(window, "menu_yaxis_grid").Checked);
+		window.Hide();
+	}
+
+	[Fact]
+	public void EachLayoutShowsWhatItNamesInAnyOrder()
+	{
+		Main_Window window = Ui.MainWindow();
+		SplitContainer container = Ui.Get<SplitContainer>(window, "container_graph_table");
+		ToolStripComboBox layout = Ui.Get<ToolStripComboBox>(window, "menu_view_layout_combo");
+		layout.SelectedIndex = 1;
+		layout.SelectedIndex = 0;
+		Assert.False(container.Panel1Collapsed);
+		Assert.True(container.Panel2Collapsed);
+		layout.SelectedIndex = 1;
+		Assert.True(container.Panel1Collapsed);
+		Assert.False(container.Panel2Collapsed);
+		layout.SelectedIndex = 2;
+		window.Hide();
+	}
+
+	[Fact]
+	public void CancelInTheColourDialogKeepsTheColour()
+	{
+		Main_Window window = Ui.MainWindow();
+		Color before = Main_Window.Settings.YColor;
+		ColorDialog dialog = Ui.Get<ColorDialog>(window, "dialog_color_xaxis");
+		Form form = (Form)typeof(CommonDialog).GetField("form", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+		// A colour clicked in Mono's dialog is its Color at once, whatever button then closes it.
+		form.Shown += (s, e) => dialog.Color = Color.Blue;
+		Assert.Single(Ui.Run(() => Ui.Click(window, "menu_yaxis_color_Click")));
+		Assert.Equal(before, Main_Window.Settings.YColor);
+		Assert.Equal(before, Ui.Get<Chart>(window, "chart_main").Series["Temperature"].Color);
 		window.Hide();
 	}
 

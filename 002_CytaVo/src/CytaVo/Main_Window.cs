@@ -2155,7 +2155,10 @@ namespace CytaVo
 		{
 			Color color = chart_main.Series["Temperature"].Color;
 			dialog_color_xaxis.Color = color;
-			dialog_color_xaxis.ShowDialog();
+			if (dialog_color_xaxis.ShowDialog() != DialogResult.OK)
+			{
+				return;
+			}
 			Settings.YColor = dialog_color_xaxis.Color;
 			color = dialog_color_xaxis.Color;
 			Change_Color(color);
@@ -2518,8 +2521,9 @@ namespace CytaVo
 		}
 
 		/// <summary>
-		/// Index 0 collapses the table and index 1 collapses the chart. Index 2 explicitly expands
-		/// both, because SplitContainer keeps whichever panel was last collapsed.
+		/// Index 0 collapses the table and index 1 collapses the chart, each expanding the other
+		/// (Mono's SplitContainer does not do that by itself). Index 2 explicitly expands both,
+		/// because SplitContainer keeps whichever panel was last collapsed.
 		/// </summary>
 		private void menu_view_layout_combo_SelectedIndexChanged(object sender, EventArgs e)
 		{
@@ -2529,9 +2533,11 @@ namespace CytaVo
 			switch (num)
 			{
 			case 0:
+				container_graph_table.Panel1Collapsed = false;
 				container_graph_table.Panel2Collapsed = true;
 				break;
 			case 1:
+				container_graph_table.Panel2Collapsed = false;
 				container_graph_table.Panel1Collapsed = true;
 				break;
 			case 2:
