@@ -1,7 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using System.Resources;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
@@ -68,9 +72,35 @@ public class PrintTests
 	}
 
 	[Fact]
-	public void NoPageChosenPrintsNothing()
+	public void NoPageChosenStartsNoPrintJob()
 	{
-		Assert.Equal(new[] { "cancelled" }, Print(Printer(10, 0, 0, 0)));
+		Assert.Empty(Ui.Run(() => Printer(10, 0, 0, 0).ConfigurePages()));
+	}
+
+	/// <summary>
+	/// Prints on Mono's printing system as the print dialog's OK does, into a PostScript file, on a
+	/// CUPS queue that takes no jobs (tests/run.sh adds it), and reads its text back with Ghostscript.
+	/// </summary>
+	[Fact]
+	public void PrintedTableHoldsEveryRowOnce()
+	{
+		string path = Path.GetTempFileName();
+		PrintDocument document = new PrintDocument();
+		document.PrinterSettings.PrinterName = "TestPrinter";
+		document.PrinterSettings.PrintToFile = true;
+		document.PrinterSettings.PrintFileName = path;
+		document.PrintPage += Printer(300, 0, 0, 1).Pd_PrintPage;
+		document.Print();
+		ProcessStartInfo gs = new ProcessStartInfo("gs", "-q -sDEVICE=txtwrite -o - " + path) { UseShellExecute = false, RedirectStandardOutput = true };
+		string text;
+		using (Process process = Process.Start(gs))
+		{
+			text = process.StandardOutput.ReadToEnd();
+			process.WaitForExit();
+		}
+		File.Delete(path);
+		string[] rows = text.Split('\n').Select(line => Regex.Replace(line.Trim(), "\\s+", " ")).Where(line => Regex.IsMatch(line, "^\\d+ \\d+$")).ToArray();
+		Assert.Equal(Enumerable.Range(0, 300).Select(i => i + " " + (20 + i)), rows);
 	}
 
 	[Fact]

@@ -87,9 +87,14 @@ partial class ManagerPrinter : IDisposable
 
     /// <summary>
     /// PrinterName is set only when the print dialog is accepted. The result is always true.
+    /// With no page chosen no job starts (Mono's printing ignores e.Cancel and prints a blank page).
     /// </summary>
     public bool ConfigurePages()
     {
+        if (Array.IndexOf(PrintPages, 1) < 0)
+        {
+            return true;
+        }
         PrintDocument PrintDoc = new PrintDocument();
         PrintDoc.PrintPage += new PrintPageEventHandler(this.Pd_PrintPage);
        
@@ -280,12 +285,23 @@ partial class ManagerPrinter : IDisposable
             e.Cancel = true;
             return;
         }
-        PrintPageLoop(current_page, e);
+        // Mono's printing places text in points whatever the page unit, while lines and images follow
+        // it: with points as the page unit, and the bounds in points, both land where they are placed.
+        e.Graphics.PageUnit = GraphicsUnit.Point;
+        PrintPageLoop(current_page, new PrintPageEventArgs(e.Graphics, ToPoints(e.MarginBounds), ToPoints(e.PageBounds), e.PageSettings));
         if (current_page != 2 || iRow >= DataToPrint.Rows.Count)
         {
             current_page++;
         }
         e.HasMorePages = Array.IndexOf(PrintPages, 1, current_page) >= 0;
+    }
+
+    /// <summary>
+    /// The bounds a page is given, in hundredths of an inch, in points.
+    /// </summary>
+    private static Rectangle ToPoints(Rectangle bounds)
+    {
+        return new Rectangle(bounds.X * 72 / 100, bounds.Y * 72 / 100, bounds.Width * 72 / 100, bounds.Height * 72 / 100);
     }
 
     public void PrintChart(PrintPageEventArgs Page)
@@ -344,7 +360,7 @@ partial class ManagerPrinter : IDisposable
 
     /// <summary>
     /// Prints the header and then rows from iRow on while they fit; iRow is left at the first row
-    /// not printed. Cells are drawn at a point: Mono prints no text drawn into a rectangle.
+    /// not printed.
     /// </summary>
     public void PrintDataTable(PrintPageEventArgs Page)
     {
@@ -357,7 +373,7 @@ partial class ManagerPrinter : IDisposable
 
         for (c = 0; c < columns.Count; c++)
         {
-            Page.Graphics.DrawString(columns[c].HeaderText, HeaderFont, Brushes.Black, area.Left + c * width, y);
+            Page.Graphics.DrawString(columns[c].HeaderText, HeaderFont, Brushes.Black, new RectangleF(area.Left + c * width, y, width, height * 1.5f), strFormat);
         }
         y += height * 1.5f;
         Page.Graphics.DrawLine(Pens.Black, area.Left, y, area.Right, y);
@@ -365,7 +381,7 @@ partial class ManagerPrinter : IDisposable
         {
             for (c = 0; c < columns.Count; c++)
             {
-                Page.Graphics.DrawString(Convert.ToString(DataToPrint.Rows[iRow].Cells[columns[c].Index].Value), DataGridFont, Brushes.Black, area.Left + c * width, y);
+                Page.Graphics.DrawString(Convert.ToString(DataToPrint.Rows[iRow].Cells[columns[c].Index].Value), DataGridFont, Brushes.Black, new RectangleF(area.Left + c * width, y, width, height), strFormat);
             }
         }
     }
