@@ -1885,7 +1885,7 @@ namespace CytaVo
 			try
 			{
 				// Dlg is recreated before each run because the previous dialog was closed when its
-				// worker completed.
+				// worker completed, and disposed once its ShowDialog returned.
 				if (CheckBackground())
 				{
 					Dlg = new DetectionDlg();
