@@ -22,6 +22,11 @@ public class StartTests
 				Ui.Click(form, "bu_accept_Click");
 			}
 			Assert.Equal("es", Program.StartCulture());
+			using (BinaryWriter writer = new BinaryWriter(File.Create(Path.Combine("culture", "culture.data"))))
+			{
+				writer.Write("fr");
+			}
+			Assert.Equal("en", Program.StartCulture());
 		}
 		finally
 		{

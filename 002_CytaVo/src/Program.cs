@@ -19,12 +19,13 @@ namespace CytaVo
 		}
 
 		/// <summary>
-		/// The language the chooser wrote, or English when it has not written one ("error").
+		/// The language the chooser wrote, or English when it has not written one ("error") or
+		/// names one without a language table: every window reads its texts from that table.
 		/// </summary>
 		internal static string StartCulture()
 		{
 			string culture = new CStreamReader().ReadCulture();
-			return (culture == "error") ? "en" : culture;
+			return (typeof(Program).Assembly.GetManifestResourceInfo("CytaVo." + culture + ".resources") == null) ? "en" : culture;
 		}
 	}
 }

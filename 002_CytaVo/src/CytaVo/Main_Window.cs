@@ -1603,8 +1603,8 @@ namespace CytaVo
 
 		/// <summary>
 		/// Builds the form's runtime state. The culture-named resource set is created first because
-		/// every later label and error box reads from LanRes. If that lookup throws, the catch
-		/// block calls LanRes while it is still null.
+		/// every later label and error box reads from LanRes, the catch block's too; Program
+		/// starts only in a culture that has one.
 		/// </summary>
 		private void Main_Window_Load(object sender, EventArgs e)
 		{
