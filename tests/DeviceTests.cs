@@ -121,6 +121,19 @@ public class DeviceTests : IClassFixture<ReadLink>
 	}
 
 	[Fact]
+	public void PortDialogOkWithNoPortChosenKeepsThePort()
+	{
+		Ui.English();
+		SerialPort port = new SerialPort("COM5");
+		using (Port_Configuration dialog = new Port_Configuration(port))
+		{
+			dialog.Show();
+			Ui.Click(dialog, "button_ok_Click");
+		}
+		Assert.Equal("COM5", port.PortName);
+	}
+
+	[Fact]
 	public void RefusedRequestAndBadChecksumAreErrors()
 	{
 		CProtocolTrack protocol = new CProtocolTrack { m_serialPort = link.Open() };

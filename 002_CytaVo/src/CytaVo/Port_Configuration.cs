@@ -176,8 +176,8 @@ namespace CytaVo
         private void button_ok_Click(object sender, System.EventArgs e)
         {
             // The port name is taken from the list before the settings are applied, so both reach
-            // the same SerialPort instance.
-            this.serialPort.PortName = (string)this.combo_portname.SelectedItem;
+            // the same SerialPort instance. With no name chosen the port keeps its own.
+            this.serialPort.PortName = (string)this.combo_portname.SelectedItem ?? this.serialPort.PortName;
             LoadPortSettings(combo_device.SelectedIndex);
             Settings.Device_number = combo_device.SelectedIndex;
             this.Close();
