@@ -1,4 +1,5 @@
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
@@ -108,6 +109,19 @@ public class ChartTests
 		window.Hide();
 	}
 
+	/// <summary>
+	/// The keys of text that a box's KeyPress filter swallows.
+	/// </summary>
+	static char[] Refused(Form dialog, string handler, params char[] keys)
+	{
+		return keys.Where(key =>
+		{
+			KeyPressEventArgs press = new KeyPressEventArgs(key);
+			Ui.Call(dialog, handler, null, press);
+			return press.Handled;
+		}).ToArray();
+	}
+
 	[Fact]
 	public void ScaleDialogRefusesMinimumNotBelowMaximumAndValuesOutOfRange()
 	{
@@ -115,6 +129,8 @@ public class ChartTests
 		using (ScaleDlg dialog = new ScaleDlg(100, 0))
 		{
 			dialog.Show();
+			// A minus sign and the decimal point can be typed, not the comma that reads as a thousands separator.
+			Assert.Equal(new[] { ',' }, Refused(dialog, "textBox1_KeyPress", '-', '.', ','));
 			dialog.textbox_maximum.Text = "20";
 			dialog.textbox_minimum.Text = "20";
 			Assert.Equal(new[] { Ui.En("scale_dlg_warning_1") }, Ui.Run(() => Ui.Click(dialog, "bu_ok_Click")));

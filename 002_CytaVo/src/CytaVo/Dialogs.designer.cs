@@ -437,7 +437,8 @@ namespace CytaVo
 		{
 			//charcter 8 in decimal format is for (<-) delete last character
 			//charcter 127 in decimal format is for (del) delete actual character
-			if (!Char.IsNumber(e.KeyChar) && 	e.KeyChar != 8 && e.KeyChar != 127 && e.KeyChar != ',')	{
+			//the minus sign and the culture's decimal separator, the one Convert.ToDouble reads, are let through
+			if (!Char.IsNumber(e.KeyChar) && 	e.KeyChar != 8 && e.KeyChar != 127 && e.KeyChar != '-' && e.KeyChar.ToString() != NumberFormatInfo.CurrentInfo.NumberDecimalSeparator)	{
 				e.Handled = true;
 			}
 		}
