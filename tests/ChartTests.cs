@@ -143,4 +143,26 @@ public class ChartTests
 			Assert.Equal(DialogResult.OK, dialog.DialogResult);
 		}
 	}
+
+	[Fact]
+	public void FoParametersAreStoredOnlyWhenEachBoxHoldsANumber()
+	{
+		Ui.English();
+		Settings settings = new Settings();
+		float reference = settings.fo_temperature_reference;
+		using (DialogFoParameters dialog = new DialogFoParameters(settings))
+		{
+			dialog.Show();
+			Assert.Empty(Refused(dialog, "text_To_KeyPress", '.', '5'));
+			Ui.Get<TextBox>(dialog, "text_To").Text = "115.5";
+			Ui.Get<TextBox>(dialog, "text_z").Text = "";
+			Ui.Click(dialog, "bu_accept_Click");
+			Assert.Equal(reference, settings.fo_temperature_reference);
+			Assert.True(dialog.Visible);
+			Ui.Get<TextBox>(dialog, "text_z").Text = "10";
+			Ui.Click(dialog, "bu_accept_Click");
+			Assert.Equal(115.5f, settings.fo_temperature_reference);
+			Assert.False(dialog.Visible);
+		}
+	}
 }

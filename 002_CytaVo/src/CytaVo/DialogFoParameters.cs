@@ -233,12 +233,13 @@ namespace CytaVo
         }
 
         /// <summary>
-        /// One KeyPress filter serves all three boxes. It lets through digits, comma and backspace
-        /// (char 8) and swallows every other key. Pasted text is not filtered.
+        /// One KeyPress filter serves all three boxes. It lets through digits, the culture's
+        /// decimal separator (the one Convert.ToSingle reads) and backspace (char 8) and swallows
+        /// every other key. Pasted text is not filtered.
         /// </summary>
         private void text_To_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if ((!char.IsNumber(e.KeyChar)) && (e.KeyChar != ',') && (e.KeyChar != (char)8))
+            if ((!char.IsNumber(e.KeyChar)) && (e.KeyChar.ToString() != System.Globalization.NumberFormatInfo.CurrentInfo.NumberDecimalSeparator) && (e.KeyChar != (char)8))
             {
                 e.Handled = true;
             }
@@ -254,15 +255,19 @@ namespace CytaVo
 
         private void bu_accept_Click(object sender, EventArgs e)
         {
-            // Values are stored in order. Empty text or a lone comma makes Convert.ToSingle throw,
-            // and any field assigned before that has already been stored.
-            Settings.fo_temperature_reference = Convert.ToSingle(text_To.Text);
+            float to, ti, z;
+            // Nothing is stored, and the dialog stays open, until all three boxes hold a number:
+            // empty text or a lone separator is no number.
+            if (float.TryParse(text_To.Text, out to) && float.TryParse(text_Ti.Text, out ti) && float.TryParse(text_z.Text, out z))
+            {
+                Settings.fo_temperature_reference = to;
 
-            Settings.fo_min_value = Convert.ToSingle(text_Ti.Text);
+                Settings.fo_min_value = ti;
 
-            Settings.Zoom = Convert.ToSingle(text_z.Text);
+                Settings.Zoom = z;
 
-            Close();
+                Close();
+            }
         }
     }
 }
