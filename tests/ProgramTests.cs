@@ -30,7 +30,8 @@ public class ProgramTests : IClassFixture<ProgramLink>
 		Ui.Get<RadioButton>(dialog, by_date ? "radio_date" : "radio_samples").Checked = true;
 		Ui.Get<HScrollBar>(dialog, "scroll_samplesrate").Value = rate_index;
 		Ui.Call(dialog, "scroll_samplesrate_Scroll", null, null);
-		dialog.value_samplesnumber = (uint)samples;
+		Ui.Get<HScrollBar>(dialog, "scroll_samplesnumber").Value = samples;
+		Ui.Call(dialog, "scroll_samplesnumber_Scroll", null, null);
 		return Ui.Run(() => Ui.Click(dialog, "bu_validate_Click"));
 	}
 
@@ -54,6 +55,10 @@ public class ProgramTests : IClassFixture<ProgramLink>
 		Assert.Equal("11", Ui.Get<TextBox>(dialog, "text_samplesnumber_summary").Text);
 		Ui.Click(dialog, "bu_back_Click");
 		Assert.False(Programmable(dialog));
+		// Back in the samples mode, the slider's count is the one validated, not the stop date's.
+		Ui.Get<RadioButton>(dialog, "radio_samples").Checked = true;
+		Assert.Empty(Ui.Run(() => Ui.Click(dialog, "bu_validate_Click")));
+		Assert.Equal("10", Ui.Get<TextBox>(dialog, "text_samplesnumber_summary").Text);
 		dialog.Close();
 	}
 

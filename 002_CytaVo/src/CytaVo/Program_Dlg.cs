@@ -692,6 +692,8 @@ namespace CytaVo
 
                     // The sample-count mode works the other way and derives the stop time from the
                     // count. Rate 60 with 11 samples gives 60 * 10 = 600 seconds after the start.
+                    // The count is the slider's: the stop-date mode writes the same field.
+                    value_samplesnumber = (uint)scroll_samplesnumber.Value;
                     seconds2 = (value_samplesrate) * (value_samplesnumber - 1);
                     sam_hold = value_samplesnumber;
                     text_samplesnumber_summary.Text = sam_hold.ToString();
@@ -779,7 +781,8 @@ namespace CytaVo
         /// </summary>
         private void scroll_samplesnumber_Scroll(object sender, ScrollEventArgs e)
         {
-            // This value is used directly by the sample-count branch of validation.
+            // The sample-count branch of validation reads the slider again, since the stop-date
+            // branch writes this field too.
             value_samplesnumber = (uint)scroll_samplesnumber.Value;
             text_samplesnumber.Text = value_samplesnumber.ToString();
         }
