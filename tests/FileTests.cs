@@ -111,21 +111,22 @@ public class FileTests
 		Ui.English();
 		DateTime start = new DateTime(2026, 3, 1, 10, 0, 0);
 		string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
-		using (Export_Dlg dialog = new Export_Dlg(new[] { start, start.AddMinutes(1) }, new[] { 25.5f, 121.25f }, new[] { 0f, 1.5f },
+		using (Export_Dlg dialog = new Export_Dlg(new[] { start, start.AddMinutes(1) }, new[] { 25.5f, 121.25f }, new[] { 0f, 1500.25f },
 		                                          "1.02", "4321", "IC-1T", "16/03/2021", "RUN-1", "Default"))
 		{
 			Ui.Click(dialog, "Export_Dlg_Load");
 			Ui.Get<ComboBox>(dialog, "combo_decimals").SelectedItem = "2";
+			Ui.Get<ComboBox>(dialog, "combo_separator").SelectedItem = ',';
 			Ui.Get<SaveFileDialog>(dialog, "savefile").FileName = path;
 			Assert.Equal(new[] { Ui.En("export_finished_ok") }, Ui.Run(() => Ui.Call(dialog, "savefile_FileOk", null, new CancelEventArgs())));
 		}
 		Assert.Equal(new[]
 		{
-			"Firmware;" + Ui.En("export_serialnumber") + ";" + Ui.En("export_partnumber") + ";" + Ui.En("export_datareleased") + ";" + Ui.En("export_sessionname") + ";" + Ui.En("export_samplesnumber") + ";" + Ui.En("export_samplesrate"),
-			"1.02;4321;IC-1T;16/03/2021;RUN-1;2;60",
-			Ui.En("export_index") + ";" + Ui.En("export_date") + ";" + Ui.En("export_temperature") + ";Fo",
-			"0;01/03/2026 10:00:00;25.50;0.00",
-			"1;01/03/2026 10:01:00;121.25;1.50",
+			"Firmware," + Ui.En("export_serialnumber") + "," + Ui.En("export_partnumber") + "," + Ui.En("export_datareleased") + "," + Ui.En("export_sessionname") + "," + Ui.En("export_samplesnumber") + "," + Ui.En("export_samplesrate"),
+			"1.02,4321,IC-1T,16/03/2021,RUN-1,2,60",
+			Ui.En("export_index") + "," + Ui.En("export_date") + "," + Ui.En("export_temperature") + ",Fo",
+			"0,01/03/2026 10:00:00,25.50,0.00",
+			"1,01/03/2026 10:01:00,121.25,1500.25",
 		}, File.ReadAllLines(path, Encoding.Unicode));
 		Assert.Equal(new byte[] { 0xFF, 0xFE }, File.ReadAllBytes(path).Take(2));
 	}

@@ -473,10 +473,9 @@ namespace CytaVo
                     OutputWriter.WriteLine(LanRes.GetString("export_index") + separator + LanRes.GetString("export_date") + separator + LanRes.GetString("export_temperature"));
                 }
 
-                // The decimals item is appended to an "N" format, for example "2" gives "{0:N2}".
-                // N uses the current culture's group separator, so 1234.5 becomes "1,234.50" in
-                // en-US, which can clash with a comma separator.
-                ftemp = "{0:N" + decimals + "}";
+                // The decimals item is appended to an "F" format, for example "2" gives "{0:F2}".
+                // F writes no group separator, which could clash with a comma separator.
+                ftemp = "{0:F" + decimals + "}";
                 for (i = 0; i < temperature.Length; i++)
                 {
                     str_tempera = string.Format(ftemp, temperature[i]);
@@ -501,8 +500,15 @@ namespace CytaVo
             catch (Exception e2)
             {
                 MessageBox.Show(LanRes.GetString("exception_message") + "\n" + e2.Message, "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                // On any failure the dialog still closes. If the writer was opened before the
-                // exception, it is not closed here.
+                // On any failure the dialog still closes, and the writer if it was opened: its file
+                // is released even when the write that failed fails again as it closes.
+                try
+                {
+                    if (OutputWriter != null) OutputWriter.Close();
+                }
+                catch (IOException)
+                {
+                }
                 this.Close();
             }
         }
