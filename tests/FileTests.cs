@@ -55,6 +55,23 @@ public class FileTests
 	}
 
 	[Fact]
+	public void HeaderOfAFileWithNoSamplesIsRead()
+	{
+		string path = TempFile();
+		string[] header = { "1.02", "4321", "IC-1T", "16/03/2021", "RUN-1" };
+		using (BinaryWriter writer = new BinaryWriter(File.Create(path)))
+		{
+			writer.Write("key");
+			writer.Write("hash");
+			writer.Write(0u);
+			writer.Write(true);
+			Array.ForEach(header, writer.Write);
+		}
+		Assert.Equal(header, new CStreamReader().ReadDataIconInfoOpenDialog(path));
+		File.Delete(path);
+	}
+
+	[Fact]
 	public void FileWithOneByteChangedIsRefusedAndNothingIsShown()
 	{
 		Main_Window window = Ui.MainWindow();

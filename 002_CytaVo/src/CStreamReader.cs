@@ -246,7 +246,7 @@ public class CStreamReader
             DataInfo[4] = binReader.ReadString();
 
             // Se leen los datos del cuerpo del archivo: se leyen hasta el final del archivo
-            do
+            while (i < total && a != -1)
             {
                 binReader.ReadInt64();
                 binReader.ReadUInt32();
@@ -254,7 +254,7 @@ public class CStreamReader
                 i++;
 
                 a = binReader.PeekChar();
-            } while (a != -1);
+            }
 
             //Cerrando el archivo binario.
             binReader.Close();

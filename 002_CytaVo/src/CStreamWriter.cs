@@ -43,8 +43,8 @@ public class CStreamWriter
             return false;
         }
 
-        binReader = new BinaryReader(File.Open(path_table, FileMode.Open, FileAccess.Read, FileShare.Read));
-
+        // The using closes the file also when an empty or cut record ends the stream.
+        using (binReader = new BinaryReader(File.Open(path_table, FileMode.Open, FileAccess.Read, FileShare.Read)))
         // Se busca el registro con el identificador indicado
         do
         {
