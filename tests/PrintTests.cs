@@ -72,9 +72,11 @@ public class PrintTests
 	}
 
 	[Fact]
-	public void NoPageChosenStartsNoPrintJob()
+	public void NoPageChosenStartsNoPrintJobAndDisposingOpensNoDialog()
 	{
-		Assert.Empty(Ui.Run(() => Printer(10, 0, 0, 0).ConfigurePages()));
+		ManagerPrinter printer = Printer(10, 0, 0, 0);
+		Assert.Empty(Ui.Run(() => { printer.ConfigurePages(); printer.Dispose(); }));
+		Assert.True(printer.DialogPrinter.IsDisposed);
 	}
 
 	/// <summary>
@@ -107,6 +109,8 @@ public class PrintTests
 	public void StatisticsOfTheSamples()
 	{
 		ManagerPrinter printer = Printer(4);
+		// As when the page is printed again: each calculation starts afresh.
+		printer.CalculateEstadisticas();
 		printer.CalculateEstadisticas();
 		Assert.Equal(21.5f, printer.mean);
 		Assert.Equal(21.5f, printer.median);

@@ -106,6 +106,8 @@ partial class ManagerPrinter : IDisposable
             PrinterName = PrintDoc.PrinterSettings.PrinterName;
             PrintDoc.Print();
         }
+        PrintPrev.Dispose();
+        PrintDoc.Dispose();
 
         return true;
     }
@@ -194,6 +196,7 @@ partial class ManagerPrinter : IDisposable
         // vector_time_in.
         vector_temperature_in.CopyTo(temperature_aux, 0);
 
+        mean = 0;
         foreach (float sample in vector_temperature_in)
         {
             mean += sample;
@@ -202,6 +205,7 @@ partial class ManagerPrinter : IDisposable
         mean = mean / vector_temperature_in.Length;
 
         /* Standard deviation values */
+        standard_dev = 0;
         foreach (float sample in vector_temperature_in)
         {
             standard_dev = standard_dev + (float)Math.Pow(sample - mean, 2);
@@ -390,7 +394,12 @@ partial class ManagerPrinter : IDisposable
     {
         if (disposing)
         {
-            DialogPrinter.ShowDialog();
+            DialogPrinter.Dispose();
+            HeaderFont.Dispose();
+            DataGridFont.Dispose();
+            InfoTitleFont.Dispose();
+            StatusFont.Dispose();
+            strFormat.Dispose();
         }
     }
 
