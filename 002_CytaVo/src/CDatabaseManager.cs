@@ -62,7 +62,8 @@ public class CDataBaseManager
 
         string sqlInsert = "CREATE TABLE " + "ICONLog" + " ([ID] integer,[LABEL] nchar(80),[DATA] datetime,[SAMPLES] integer,[COMMENT] nchar(255))";
         myReader = new OleDbCommand(sqlInsert, connection);
-        myReader.ExecuteReader();
+        myReader.ExecuteNonQuery();
+        connection.Close();
     }
 
     public void ConnectDataBase()
@@ -89,10 +90,10 @@ public class CDataBaseManager
         string sqlInsert = "INSERT INTO " + "ICONLog" + " (ID, DATA, SAMPLES, COMMENT) VALUES (?, ?, ?, ?)";
         myReader2 = new OleDbCommand(sqlInsert, connection);
         AddRegisterParameters(myReader2, var, date, comment);
-        myReader2.ExecuteReader();
+        myReader2.ExecuteNonQuery();
         myReader = new OleDbCommand (sqlInsert, connection);
         AddRegisterParameters(myReader, var, date, comment);
-        myReader.ExecuteReader();
+        myReader.ExecuteNonQuery();
 
     }
 
@@ -114,7 +115,7 @@ public class CDataBaseManager
         myReader2.Parameters.Add("@DATA", OleDbType.Date).Value = (object)date ?? DBNull.Value;
         myReader2.Parameters.AddWithValue("@SAMPLES", num_samples);
         myReader2.Parameters.AddWithValue("@COMMENT", comment ?? "");
-        myReader2.ExecuteReader();
+        myReader2.ExecuteNonQuery();
     }
 
     public void TestSQLStatements()
@@ -149,6 +150,7 @@ public class CDataBaseManager
         {
             i= i + 1;
         }
+        myReader.Close();
 
         i = 0;
     }
