@@ -1548,6 +1548,7 @@ namespace CytaVo
 			resources.ApplyResources(savefile, "savefile");
 			savefile.FileOk += savefile_FileOk;
 			backgroundwork_status.WorkerReportsProgress = true;
+			backgroundwork_status.WorkerSupportsCancellation = true;
 			backgroundwork_status.DoWork += back_DoWork;
 			backgroundwork_status.RunWorkerCompleted += back_RunWorkerCompleted;
 			backgroundwork_status.ProgressChanged += back_ProgressChanged;
