@@ -44,6 +44,12 @@ namespace CytaVo
 
         private void DisposeComponents()
         {
+            // The bar's bitmap and its Graphics, made at Load, go with the dialog.
+            if (this.graph != null)
+            {
+                this.graph.Dispose();
+                this.ProgressBitmap.Dispose();
+            }
             if (this.components == null)
                 return;
             this.components.Dispose();

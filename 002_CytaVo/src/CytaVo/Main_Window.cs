@@ -1875,9 +1875,11 @@ namespace CytaVo
 		private void tool_bu_programar_Click(object sender, EventArgs e)
 		{
 			Program_Dlg program_Dlg = null;
-			program_Dlg = new Program_Dlg(Settings, (string)combo_program_dateformat.SelectedItem);
-			program_Dlg.GarvaRex.m_serialPort = serialport_track;
-			program_Dlg.ShowDialog();
+			using (program_Dlg = new Program_Dlg(Settings, (string)combo_program_dateformat.SelectedItem))
+			{
+				program_Dlg.GarvaRex.m_serialPort = serialport_track;
+				program_Dlg.ShowDialog();
+			}
 		}
 
 		private void tool_bu_leer_Click(object sender, EventArgs e)
@@ -2482,7 +2484,7 @@ namespace CytaVo
 						customMessageBox.text_title = "ICONLog";
 						text = Path.Combine(Environment.CurrentDirectory, "resources", "error.png");
 						// The icon is loaded from a resources folder under the working directory
-						// and is not disposed here.
+						// and disposed once the notice is done.
 						bitmap = new Bitmap(text);
 						customMessageBox.icon_message.Image = bitmap;
 						if (!check_export)
@@ -2518,6 +2520,13 @@ namespace CytaVo
 			{
 				ex = ex2;
 				MessageBox.Show(LanRes.GetString("exception_message") + "\n" + ex.Message, "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			}
+			finally
+			{
+				if (bitmap != null)
+				{
+					bitmap.Dispose();
+				}
 			}
 		}
 

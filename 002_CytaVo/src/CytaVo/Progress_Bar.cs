@@ -44,6 +44,12 @@ namespace CytaVo
 					// This also disposes the timer, which was created inside this container.
 					components.Dispose();
 				}
+				// The bar's bitmap and its Graphics, made at Load, go with the form.
+				if (graph != null)
+				{
+					graph.Dispose();
+					bmp.Dispose();
+				}
 			}
 			base.Dispose( disposing );
 		}
