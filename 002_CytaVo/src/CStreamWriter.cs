@@ -43,7 +43,8 @@ public class CStreamWriter
             return false;
         }
 
-        // The using closes the file also when an empty or cut record ends the stream.
+        // The using closes the file when the search ends, also when an empty or cut record ends
+        // the stream.
         using (binReader = new BinaryReader(File.Open(path_table, FileMode.Open, FileAccess.Read, FileShare.Read)))
         // Se busca el registro con el identificador indicado
         do
@@ -67,9 +68,6 @@ public class CStreamWriter
 
             a = binReader.PeekChar();
         } while (a != -1);
-
-        // Cerrando el archivo binario
-        binReader.Close();
 
         if (!found)
         {
