@@ -5,8 +5,8 @@
 set -e
 cd "$(dirname "$0")"
 root=$PWD
-dotnet build 002_CytaVo -nologo -v q
-cd 002_CytaVo/bin/Debug/net48
+dotnet build CytaVo -nologo -v q
+cd CytaVo/bin/Debug/net48
 export MONO_IOMAP=all
 if [ "$1" = installer ]; then
     exec mono InstallerDialog.exe

@@ -2,7 +2,7 @@
 # Stand-in for the serial cable to the IC-1T logger: a socat pseudo-terminal pair, the program's end linked as PORT,
 # the device's end at /tmp/ic1t-<basename of PORT>, with the IC-1T stand-in (stubs/IC1T) answering on the device end.
 # Usage: stubs/link.sh [PORT [CALIBRATION_FOLDER [stand-in options...]]]  start; PORT defaults to /dev/ttyUSB9,
-#        stubs/link.sh stop [PORT]                                       the folder to 002_CytaVo/bin/Debug/net48/AppData/ID
+#        stubs/link.sh stop [PORT]                                       the folder to CytaVo/bin/Debug/net48/AppData/ID
 #        stubs/link.sh build                                             only builds the library and the stand-in
 # The program must open PORT with LD_PRELOAD=<repo>/stubs/ptyfix/ptyfix.so (Mono's SerialPort cannot open a pty without it).
 set -e
@@ -33,7 +33,7 @@ fail() { echo "link.sh: $1" >&2; stop; exit 1; }
 stop
 [ -n "$STOP" ] && exit 0
 
-CAL=${2:-002_CytaVo/bin/Debug/net48/AppData/ID}
+CAL=${2:-CytaVo/bin/Debug/net48/AppData/ID}
 shift $(( $# < 2 ? $# : 2 ))
 mkdir -p "$CAL"
 
