@@ -11,7 +11,7 @@ public class CCryptoFile : IDisposable
     {
         key = "CRYPTO_KEY_PLACEHOLDER";
     }
-    private void ks()
+    private void FreeManagedResources()
     {
 
     }
@@ -188,7 +188,7 @@ public class CCryptoFile : IDisposable
 
         protected virtual void Dispose(bool disposing) {
             if (disposing) {
-                ks();
+                FreeManagedResources();
             }
         }
         public void Dispose()

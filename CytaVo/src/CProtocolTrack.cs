@@ -12,7 +12,7 @@ public class CProtocolTrack : IDisposable
 
     }
 
-    private void kt()
+    private void FreeManagedResources()
     {
 
     }
@@ -242,7 +242,7 @@ public class CProtocolTrack : IDisposable
 
     protected virtual void Dispose(bool disposing) {
         if (disposing) {
-            kt();
+            FreeManagedResources();
         }
     }
     public void Dispose()
