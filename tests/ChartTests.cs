@@ -45,10 +45,10 @@ public class ChartTests
 	{
 		Main_Window window = Ui.MainWindow();
 		Ui.Plot(window, 25f, 50f);
-		Ui.Click(window, "tool_bu_zoom_CheckedChanged");
+		Ui.Click(window, "tool_bu_zoom_Click");
 		Assert.True(Area(window).AxisX.ScaleView.Zoomable && Area(window).AxisY.ScaleView.Zoomable);
 		Assert.True(Ui.Get<ToolStripMenuItem>(window, "menu_chart_zoom").Checked && Ui.Get<ToolStripMenuItem>(window, "menu_right_chart_zoom").Checked);
-		Ui.Click(window, "zoomToolStripMenuItem_Click");
+		Ui.Click(window, "menu_chart_zoom_Click");
 		Assert.False(Area(window).AxisX.ScaleView.Zoomable || Ui.Get<ToolStripButton>(window, "tool_bu_zoom").Checked);
 		window.Hide();
 	}
@@ -88,7 +88,7 @@ public class ChartTests
 	{
 		Main_Window window = Ui.MainWindow();
 		Color before = Main_Window.Settings.YColor;
-		ColorDialog dialog = Ui.Get<ColorDialog>(window, "dialog_color_xaxis");
+		ColorDialog dialog = Ui.Get<ColorDialog>(window, "dialog_color_yaxis");
 		Form form = (Form)typeof(CommonDialog).GetField("form", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
 		// A colour clicked in Mono's dialog is its Color at once, whatever button then closes it.
 		form.Shown += (s, e) => dialog.Color = Color.Blue;

@@ -28,7 +28,7 @@ public class FileTests
 
 	static void Unit(Main_Window window, string item)
 	{
-		Ui.Call(window, "menu_unit_celsius_Click", Ui.Get<ToolStripMenuItem>(window, item), EventArgs.Empty);
+		Ui.Call(window, "menu_unit_Click", Ui.Get<ToolStripMenuItem>(window, item), EventArgs.Empty);
 	}
 
 	[Fact]

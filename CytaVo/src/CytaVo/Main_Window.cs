@@ -218,7 +218,7 @@ namespace CytaVo
 
 		private ToolStripMenuItem menu_axes_xaxis;
 
-		private ColorDialog dialog_color_xaxis;
+		private ColorDialog dialog_color_yaxis;
 
 		private ToolStripButton tool_bu_zoom;
 
@@ -635,7 +635,7 @@ namespace CytaVo
 			savefile = new SaveFileDialog();
 			backgroundwork_status = new BackgroundWorker();
 			backgroundwork_read = new BackgroundWorker();
-			dialog_color_xaxis = new ColorDialog();
+			dialog_color_yaxis = new ColorDialog();
 			folderbrowse = new FolderBrowserDialog();
 			backgroundwork_autodetect = new BackgroundWorker();
 			container_graph_table.Panel1.SuspendLayout();
@@ -811,7 +811,7 @@ namespace CytaVo
 			menu_right_chart_zoom.DropDownItems.AddRange(new ToolStripItem[2] { menu_zoom_previous, menu_zoom_reset });
 			menu_right_chart_zoom.Name = "menu_right_chart_zoom";
 			menu_right_chart_zoom.ShortcutKeyDisplayString = null;
-			menu_right_chart_zoom.Click += zoomToolStripMenuItem_Click;
+			menu_right_chart_zoom.Click += menu_chart_zoom_Click;
 			resources.ApplyResources(menu_zoom_previous, "menu_zoom_previous");
 			menu_zoom_previous.BackgroundImage = null;
 			menu_zoom_previous.Name = "menu_zoom_previous";
@@ -1047,7 +1047,7 @@ namespace CytaVo
 			menu_view_device_markers.BackgroundImage = null;
 			menu_view_device_markers.Name = "menu_view_device_markers";
 			menu_view_device_markers.ShortcutKeyDisplayString = null;
-			menu_view_device_markers.Click += menu_device_markers_Click;
+			menu_view_device_markers.Click += menu_view_device_markers_Click;
 			serialport_track.BaudRate = 19200;
 			serialport_track.PortName = "COM5";
 			serialport_track.ReadBufferSize = 100000;
@@ -1122,7 +1122,7 @@ namespace CytaVo
 			tool_bu_zoom.BackgroundImage = null;
 			tool_bu_zoom.DisplayStyle = ToolStripItemDisplayStyle.Image;
 			tool_bu_zoom.Name = "tool_bu_zoom";
-			tool_bu_zoom.Click += tool_bu_zoom_CheckedChanged;
+			tool_bu_zoom.Click += tool_bu_zoom_Click;
 			resources.ApplyResources(tool_bu_zoom_reset, "tool_bu_zoom_reset");
 			tool_bu_zoom_reset.BackgroundImage = null;
 			tool_bu_zoom_reset.DisplayStyle = ToolStripItemDisplayStyle.Image;
@@ -1365,7 +1365,7 @@ namespace CytaVo
 			menu_chart_zoom.DropDownItems.AddRange(new ToolStripItem[2] { menu_top_zoom_previous, menu_top_zoom_reset });
 			menu_chart_zoom.Name = "menu_chart_zoom";
 			menu_chart_zoom.ShortcutKeyDisplayString = null;
-			menu_chart_zoom.Click += zoomToolStripMenuItem_Click;
+			menu_chart_zoom.Click += menu_chart_zoom_Click;
 			resources.ApplyResources(menu_top_zoom_previous, "menu_top_zoom_previous");
 			menu_top_zoom_previous.BackgroundImage = null;
 			menu_top_zoom_previous.Name = "menu_top_zoom_previous";
@@ -1418,7 +1418,7 @@ namespace CytaVo
 			resources.ApplyResources(combo_interval_grid_unit_x, "combo_interval_grid_unit_x");
 			combo_interval_grid_unit_x.DropDownStyle = ComboBoxStyle.DropDownList;
 			combo_interval_grid_unit_x.Name = "combo_interval_grid_unit_x";
-			combo_interval_grid_unit_x.SelectedIndexChanged += interval_grid_x_Click;
+			combo_interval_grid_unit_x.SelectedIndexChanged += combo_interval_grid_unit_x_SelectedIndexChanged;
 			resources.ApplyResources(dateFormatToolStripMenuItem, "dateFormatToolStripMenuItem");
 			dateFormatToolStripMenuItem.BackgroundImage = null;
 			dateFormatToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[1] { combo_axis_dateformat });
@@ -1427,7 +1427,7 @@ namespace CytaVo
 			resources.ApplyResources(combo_axis_dateformat, "combo_axis_dateformat");
 			combo_axis_dateformat.DropDownStyle = ComboBoxStyle.DropDownList;
 			combo_axis_dateformat.Name = "combo_axis_dateformat";
-			combo_axis_dateformat.SelectedIndexChanged += combo_dateformat_format_SelectedIndexChanged;
+			combo_axis_dateformat.SelectedIndexChanged += combo_axis_dateformat_SelectedIndexChanged;
 			resources.ApplyResources(menu_axes_yaxis, "menu_axes_yaxis");
 			menu_axes_yaxis.BackgroundImage = null;
 			menu_axes_yaxis.DropDownItems.AddRange(new ToolStripItem[3] { menu_yaxis_grid, menu_yaxis_scale, menu_yaxis_color });
@@ -1439,7 +1439,7 @@ namespace CytaVo
 			menu_yaxis_grid.CheckState = CheckState.Checked;
 			menu_yaxis_grid.Name = "menu_yaxis_grid";
 			menu_yaxis_grid.ShortcutKeyDisplayString = null;
-			menu_yaxis_grid.Click += gridOnOffToolStripMenuItem_Click;
+			menu_yaxis_grid.Click += menu_yaxis_grid_Click;
 			resources.ApplyResources(menu_yaxis_scale, "menu_yaxis_scale");
 			menu_yaxis_scale.BackgroundImage = null;
 			menu_yaxis_scale.DropDownItems.AddRange(new ToolStripItem[2] { yaxis_scale_autoscale, yaxis_scale_define });
@@ -1491,12 +1491,12 @@ namespace CytaVo
 			menu_unit_celsius.CheckState = CheckState.Checked;
 			menu_unit_celsius.Name = "menu_unit_celsius";
 			menu_unit_celsius.ShortcutKeyDisplayString = null;
-			menu_unit_celsius.Click += menu_unit_celsius_Click;
+			menu_unit_celsius.Click += menu_unit_Click;
 			resources.ApplyResources(menu_unit_farenheit, "menu_unit_farenheit");
 			menu_unit_farenheit.BackgroundImage = null;
 			menu_unit_farenheit.Name = "menu_unit_farenheit";
 			menu_unit_farenheit.ShortcutKeyDisplayString = null;
-			menu_unit_farenheit.Click += menu_unit_celsius_Click;
+			menu_unit_farenheit.Click += menu_unit_Click;
 			resources.ApplyResources(menu_options_dateformat, "menu_options_dateformat");
 			menu_options_dateformat.BackgroundImage = null;
 			menu_options_dateformat.DropDownItems.AddRange(new ToolStripItem[1] { combo_program_dateformat });
@@ -1542,7 +1542,7 @@ namespace CytaVo
 			debugToolStripMenuItem.BackgroundImage = null;
 			debugToolStripMenuItem.Name = "debugToolStripMenuItem";
 			debugToolStripMenuItem.ShortcutKeyDisplayString = null;
-			debugToolStripMenuItem.Click += debugToolStripMenuItem_Click_1;
+			debugToolStripMenuItem.Click += debugToolStripMenuItem_Click;
 			resources.ApplyResources(openfile, "openfile");
 			openfile.FileOk += openfile_FileOk;
 			resources.ApplyResources(savefile, "savefile");
@@ -1620,9 +1620,9 @@ namespace CytaVo
 				LanRes = new ResourceManager("CytaVo." + info.ToString(), Assembly.GetAssembly(typeof(Main_Window)));
 				Font font = new Font("Tahoma", 10f, FontStyle.Regular);
 				chart_main.ChartAreas["ChartArea_Temperature"].AxisY.TitleFont = font;
-				// The order of these items matters. interval_grid_x_Click treats index 0 (Auto) as
-				// "reset the numeric interval too", and the selected item is cast straight back to
-				// DateTimeIntervalType.
+				// The order of these items matters. combo_interval_grid_unit_x_SelectedIndexChanged
+				// treats index 0 (Auto) as "reset the numeric interval too", and the selected item is
+				// cast straight back to DateTimeIntervalType.
 				combo_interval_grid_unit_x.Items.Add(DateTimeIntervalType.Auto);
 				combo_interval_grid_unit_x.Items.Add(DateTimeIntervalType.Seconds);
 				combo_interval_grid_unit_x.Items.Add(DateTimeIntervalType.Minutes);
@@ -1785,10 +1785,10 @@ namespace CytaVo
 					menu_unit_farenheit.Checked = true;
 				}
 				Color yColor = Settings.YColor;
-				dialog_color_xaxis.Color = yColor;
-				Color color = dialog_color_xaxis.Color;
+				dialog_color_yaxis.Color = yColor;
+				Color color = dialog_color_yaxis.Color;
 				Change_Color(color);
-				// Assigning SelectedItem raises combo_dateformat_format_SelectedIndexChanged,
+				// Assigning SelectedItem raises combo_axis_dateformat_SelectedIndexChanged,
 				// which also stores the value back into Settings. If the saved string is not in
 				// the list, nothing is selected.
 				combo_axis_dateformat.SelectedItem = Settings.DateFormat_axis;
@@ -1985,10 +1985,10 @@ namespace CytaVo
 		}
 
 		/// <summary>
-		/// Wired to Click, not CheckedChanged. The button's current check state is read as "zoom is
-		/// on", and the handler flips zoom on every axis and keeps all three zoom controls in step.
+		/// The button's current check state is read as "zoom is on", and the handler flips zoom on
+		/// every axis and keeps all three zoom controls in step.
 		/// </summary>
-		private void tool_bu_zoom_CheckedChanged(object sender, EventArgs e)
+		private void tool_bu_zoom_Click(object sender, EventArgs e)
 		{
 			// Nothing changes while the chart is hidden, so the controls cannot get out of sync
 			// with the axes.
@@ -2086,10 +2086,10 @@ namespace CytaVo
 		}
 
 		/// <summary>
-		/// Same toggle as tool_bu_zoom_CheckedChanged, keyed on the menu item's check state instead
+		/// Same toggle as tool_bu_zoom_Click, keyed on the menu item's check state instead
 		/// of the button's.
 		/// </summary>
-		private void zoomToolStripMenuItem_Click(object sender, EventArgs e)
+		private void menu_chart_zoom_Click(object sender, EventArgs e)
 		{
 			if (menu_chart_zoom.Checked)
 			{
@@ -2136,7 +2136,7 @@ namespace CytaVo
 			}
 		}
 
-		private void gridOnOffToolStripMenuItem_Click(object sender, EventArgs e)
+		private void menu_yaxis_grid_Click(object sender, EventArgs e)
 		{
 			if (menu_yaxis_grid.Checked)
 			{
@@ -2157,28 +2157,28 @@ namespace CytaVo
 		private void menu_yaxis_color_Click(object sender, EventArgs e)
 		{
 			Color color = chart_main.Series["Temperature"].Color;
-			dialog_color_xaxis.Color = color;
-			if (dialog_color_xaxis.ShowDialog() != DialogResult.OK)
+			dialog_color_yaxis.Color = color;
+			if (dialog_color_yaxis.ShowDialog() != DialogResult.OK)
 			{
 				return;
 			}
-			Settings.YColor = dialog_color_xaxis.Color;
-			color = dialog_color_xaxis.Color;
+			Settings.YColor = dialog_color_yaxis.Color;
+			color = dialog_color_yaxis.Color;
 			Change_Color(color);
 		}
 
 		/// <summary>
 		/// Recolours the temperature series, the Y axis and its marker from
-		/// dialog_color_xaxis.Color rather than the parameter, so the dialog colour must be set
+		/// dialog_color_yaxis.Color rather than the parameter, so the dialog colour must be set
 		/// before calling.
 		/// </summary>
 		private void Change_Color(Color color)
 		{
-			chart_main.Series["Temperature"].Color = dialog_color_xaxis.Color;
-			chart_main.ChartAreas["ChartArea_Temperature"].AxisY.LineColor = dialog_color_xaxis.Color;
-			chart_main.ChartAreas["ChartArea_Temperature"].AxisY.LabelStyle.ForeColor = dialog_color_xaxis.Color;
-			text_marker_y.ForeColor = dialog_color_xaxis.Color;
-			chart_main.ChartAreas["ChartArea_Temperature"].AxisY.TitleForeColor = dialog_color_xaxis.Color;
+			chart_main.Series["Temperature"].Color = dialog_color_yaxis.Color;
+			chart_main.ChartAreas["ChartArea_Temperature"].AxisY.LineColor = dialog_color_yaxis.Color;
+			chart_main.ChartAreas["ChartArea_Temperature"].AxisY.LabelStyle.ForeColor = dialog_color_yaxis.Color;
+			text_marker_y.ForeColor = dialog_color_yaxis.Color;
+			chart_main.ChartAreas["ChartArea_Temperature"].AxisY.TitleForeColor = dialog_color_yaxis.Color;
 		}
 
 		private void menu_right_chart_grid_X_Click(object sender, EventArgs e)
@@ -2295,7 +2295,7 @@ namespace CytaVo
 		/// Choosing the Auto unit (index 0) also resets the numeric interval to Auto, so a fixed
 		/// count is never paired with an automatic unit.
 		/// </summary>
-		private void interval_grid_x_Click(object sender, EventArgs e)
+		private void combo_interval_grid_unit_x_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			chart_main.ChartAreas["ChartArea_Temperature"].AxisX.MajorGrid.IntervalType = (DateTimeIntervalType)combo_interval_grid_unit_x.SelectedItem;
 			if (combo_interval_grid_unit_x.SelectedIndex == 0)
@@ -2335,7 +2335,7 @@ namespace CytaVo
 		/// Changing the axis format also rebuilds the table, because the time column is formatted
 		/// with the same string.
 		/// </summary>
-		private void combo_dateformat_format_SelectedIndexChanged(object sender, EventArgs e)
+		private void combo_axis_dateformat_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			chart_main.ChartAreas["ChartArea_Temperature"].AxisX.LabelStyle.Format = (string)combo_axis_dateformat.SelectedItem;
 			if (DataGrid.Visible)
@@ -2349,7 +2349,7 @@ namespace CytaVo
 		/// Shared by both unit items; the sender's Name decides the direction. Clicking the item
 		/// that is already checked does nothing, so a conversion is never applied twice.
 		/// </summary>
-		private void menu_unit_celsius_Click(object sender, EventArgs e)
+		private void menu_unit_Click(object sender, EventArgs e)
 		{
 			ToolStripMenuItem toolStripMenuItem = null;
 			toolStripMenuItem = (ToolStripMenuItem)sender;
@@ -2707,7 +2707,7 @@ namespace CytaVo
 			check_device_information_area();
 		}
 
-		private void menu_device_markers_Click(object sender, EventArgs e)
+		private void menu_view_device_markers_Click(object sender, EventArgs e)
 		{
 			if (menu_view_device_markers.Checked)
 			{
@@ -3151,7 +3151,7 @@ namespace CytaVo
 			return true;
 		}
 
-		private void debugToolStripMenuItem_Click_1(object sender, EventArgs e)
+		private void debugToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 		}
 
