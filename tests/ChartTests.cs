@@ -130,7 +130,7 @@ public class ChartTests
 		{
 			dialog.Show();
 			// A minus sign and the decimal point can be typed, not the comma that reads as a thousands separator.
-			Assert.Equal(new[] { ',' }, Refused(dialog, "textBox1_KeyPress", '-', '.', ','));
+			Assert.Equal(new[] { ',' }, Refused(dialog, "textbox_KeyPress", '-', '.', ','));
 			dialog.textbox_maximum.Text = "20";
 			dialog.textbox_minimum.Text = "20";
 			Assert.Equal(new[] { Ui.En("scale_dlg_warning_1") }, Ui.Run(() => Ui.Click(dialog, "bu_ok_Click")));

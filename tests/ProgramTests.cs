@@ -70,7 +70,7 @@ public class ProgramTests : IClassFixture<ProgramLink>
 		start = start.AddTicks(-(start.Ticks % TimeSpan.TicksPerSecond));
 		Ui.Get<TextBox>(dialog, "text_idsingle").Text = "STERIL-9";
 		Assert.Empty(Validate(dialog, start, false, start, 8, 25));
-		Assert.Equal(new[] { Ui.En("program_ic_ok") }, Ui.Run(() => Ui.Click(dialog, "button_program_1_Click"), () => !Ui.Get<System.ComponentModel.BackgroundWorker>(dialog, "work_program").IsBusy));
+		Assert.Equal(new[] { Ui.En("program_ic_ok") }, Ui.Run(() => Ui.Click(dialog, "button_program_Click"), () => !Ui.Get<System.ComponentModel.BackgroundWorker>(dialog, "work_program").IsBusy));
 		Assert.Equal("4322", Ui.Get<TextBox>(dialog, "text_serialnumber").Text);
 		dialog.GarvaRex.m_serialPort.Close();
 		dialog.Close();

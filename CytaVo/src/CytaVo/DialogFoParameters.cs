@@ -18,12 +18,12 @@ namespace CytaVo
         private System.Windows.Forms.GroupBox groupbox_to;
         private System.Windows.Forms.GroupBox groupbox_ti;
         private System.Windows.Forms.GroupBox groupbox_zo;
-        private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label label_to_unit;
+        private System.Windows.Forms.Label label_ti_unit;
         private System.Windows.Forms.TextBox text_To;
         private System.Windows.Forms.TextBox text_Ti;
         private System.Windows.Forms.TextBox text_z;
-        private System.Windows.Forms.Label label3;
+        private System.Windows.Forms.Label label_z_unit;
         private System.Windows.Forms.Button bu_cancel;
         private System.Windows.Forms.Button bu_accept;
 
@@ -63,13 +63,13 @@ namespace CytaVo
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DialogFoParameters));
             this.groupbox_to = new System.Windows.Forms.GroupBox();
             this.text_To = new System.Windows.Forms.TextBox();
-            this.label2 = new System.Windows.Forms.Label();
+            this.label_to_unit = new System.Windows.Forms.Label();
             this.groupbox_ti = new System.Windows.Forms.GroupBox();
             this.text_Ti = new System.Windows.Forms.TextBox();
-            this.label1 = new System.Windows.Forms.Label();
+            this.label_ti_unit = new System.Windows.Forms.Label();
             this.groupbox_zo = new System.Windows.Forms.GroupBox();
             this.text_z = new System.Windows.Forms.TextBox();
-            this.label3 = new System.Windows.Forms.Label();
+            this.label_z_unit = new System.Windows.Forms.Label();
             this.bu_cancel = new System.Windows.Forms.Button();
             this.bu_accept = new System.Windows.Forms.Button();
             this.groupbox_to.SuspendLayout();
@@ -84,7 +84,7 @@ namespace CytaVo
             resources.ApplyResources(this.groupbox_to, "groupbox_to");
             this.groupbox_to.BackgroundImage = null;
             this.groupbox_to.Controls.Add(this.text_To);
-            this.groupbox_to.Controls.Add(this.label2);
+            this.groupbox_to.Controls.Add(this.label_to_unit);
             this.groupbox_to.Font = null;
             this.groupbox_to.Name = "groupbox_to";
             this.groupbox_to.TabStop = false;
@@ -99,13 +99,13 @@ namespace CytaVo
             this.text_To.Name = "text_To";
             this.text_To.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.text_To_KeyPress);
             // 
-            // label2
+            // label_to_unit
             // 
-            this.label2.AccessibleDescription = null;
-            this.label2.AccessibleName = null;
-            resources.ApplyResources(this.label2, "label2");
-            this.label2.Font = null;
-            this.label2.Name = "label2";
+            this.label_to_unit.AccessibleDescription = null;
+            this.label_to_unit.AccessibleName = null;
+            resources.ApplyResources(this.label_to_unit, "label_to_unit");
+            this.label_to_unit.Font = null;
+            this.label_to_unit.Name = "label_to_unit";
             // 
             // groupbox_ti
             // 
@@ -114,7 +114,7 @@ namespace CytaVo
             resources.ApplyResources(this.groupbox_ti, "groupbox_ti");
             this.groupbox_ti.BackgroundImage = null;
             this.groupbox_ti.Controls.Add(this.text_Ti);
-            this.groupbox_ti.Controls.Add(this.label1);
+            this.groupbox_ti.Controls.Add(this.label_ti_unit);
             this.groupbox_ti.Font = null;
             this.groupbox_ti.Name = "groupbox_ti";
             this.groupbox_ti.TabStop = false;
@@ -129,13 +129,13 @@ namespace CytaVo
             this.text_Ti.Name = "text_Ti";
             this.text_Ti.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.text_To_KeyPress);
             // 
-            // label1
+            // label_ti_unit
             // 
-            this.label1.AccessibleDescription = null;
-            this.label1.AccessibleName = null;
-            resources.ApplyResources(this.label1, "label1");
-            this.label1.Font = null;
-            this.label1.Name = "label1";
+            this.label_ti_unit.AccessibleDescription = null;
+            this.label_ti_unit.AccessibleName = null;
+            resources.ApplyResources(this.label_ti_unit, "label_ti_unit");
+            this.label_ti_unit.Font = null;
+            this.label_ti_unit.Name = "label_ti_unit";
             // 
             // groupbox_zo
             // 
@@ -144,7 +144,7 @@ namespace CytaVo
             resources.ApplyResources(this.groupbox_zo, "groupbox_zo");
             this.groupbox_zo.BackgroundImage = null;
             this.groupbox_zo.Controls.Add(this.text_z);
-            this.groupbox_zo.Controls.Add(this.label3);
+            this.groupbox_zo.Controls.Add(this.label_z_unit);
             this.groupbox_zo.Font = null;
             this.groupbox_zo.Name = "groupbox_zo";
             this.groupbox_zo.TabStop = false;
@@ -159,13 +159,13 @@ namespace CytaVo
             this.text_z.Name = "text_z";
             this.text_z.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.text_To_KeyPress);
             // 
-            // label3
+            // label_z_unit
             // 
-            this.label3.AccessibleDescription = null;
-            this.label3.AccessibleName = null;
-            resources.ApplyResources(this.label3, "label3");
-            this.label3.Font = null;
-            this.label3.Name = "label3";
+            this.label_z_unit.AccessibleDescription = null;
+            this.label_z_unit.AccessibleName = null;
+            resources.ApplyResources(this.label_z_unit, "label_z_unit");
+            this.label_z_unit.Font = null;
+            this.label_z_unit.Name = "label_z_unit";
             // 
             // bu_cancel
             // 

@@ -385,7 +385,7 @@ namespace CytaVo
 			this.textbox_maximum.BackgroundImage = null;
 			this.textbox_maximum.Font = null;
 			this.textbox_maximum.Name = "textbox_maximum";
-			this.textbox_maximum.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox1_KeyPress);
+			this.textbox_maximum.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textbox_KeyPress);
 			// 
 			// textbox_minimum
 			// 
@@ -395,7 +395,7 @@ namespace CytaVo
 			this.textbox_minimum.BackgroundImage = null;
 			this.textbox_minimum.Font = null;
 			this.textbox_minimum.Name = "textbox_minimum";
-			this.textbox_minimum.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox1_KeyPress);
+			this.textbox_minimum.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textbox_KeyPress);
 			// 
 			// ScaleDlg
 			// 
@@ -433,7 +433,7 @@ namespace CytaVo
 			this.textbox_minimum.Text = string.Format("{0:N2}", this.min);
 		}
 		
-		private void textBox1_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
+		private void textbox_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
 			//charcter 8 in decimal format is for (<-) delete last character
 			//charcter 127 in decimal format is for (del) delete actual character

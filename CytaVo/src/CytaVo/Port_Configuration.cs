@@ -31,7 +31,7 @@ namespace CytaVo
         private System.IO.Ports.SerialPort serialPort;
         private System.Windows.Forms.Button bu_autodetect;
         public System.ComponentModel.BackgroundWorker backwork_autodetect;
-        private System.Windows.Forms.Label label_baudrate;
+        private System.Windows.Forms.Label label_device;
         private IContainer components;
 
         #endregion Fields
@@ -195,7 +195,7 @@ namespace CytaVo
             this.serialPort = new System.IO.Ports.SerialPort(this.components);
             this.bu_autodetect = new System.Windows.Forms.Button();
             this.backwork_autodetect = new System.ComponentModel.BackgroundWorker();
-            this.label_baudrate = new System.Windows.Forms.Label();
+            this.label_device = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
             // button_ok
@@ -265,12 +265,12 @@ namespace CytaVo
             this.backwork_autodetect.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backwork_autodetect_RunWorkerCompleted);
             this.backwork_autodetect.ProgressChanged += new System.ComponentModel.ProgressChangedEventHandler(this.backwork_autodetect_ProgressChanged);
             // 
-            // label_baudrate
+            // label_device
             // 
-            this.label_baudrate.AccessibleDescription = null;
-            this.label_baudrate.AccessibleName = null;
-            resources.ApplyResources(this.label_baudrate, "label_baudrate");
-            this.label_baudrate.Name = "label_baudrate";
+            this.label_device.AccessibleDescription = null;
+            this.label_device.AccessibleName = null;
+            resources.ApplyResources(this.label_device, "label_device");
+            this.label_device.Name = "label_device";
             // 
             // Port_Configuration
             // 
@@ -282,7 +282,7 @@ namespace CytaVo
             this.BackgroundImage = null;
             this.Controls.Add(this.bu_autodetect);
             this.Controls.Add(this.combo_device);
-            this.Controls.Add(this.label_baudrate);
+            this.Controls.Add(this.label_device);
             this.Controls.Add(this.combo_portname);
             this.Controls.Add(this.label_portname);
             this.Controls.Add(this.button_cancel);

@@ -25,7 +25,7 @@ namespace CytaVo
         public string dateformat;
         private DateTimePicker datetime_start;
         private Label label_starttime;
-        private Label label3;
+        private Label label_samplesrate;
         private TextBox text_serialnumber;
         private Label label_serialnumber;
         private DateTimePicker datetime_stop;
@@ -141,7 +141,7 @@ namespace CytaVo
             this.button_program = new System.Windows.Forms.Button();
             this.datetime_start = new System.Windows.Forms.DateTimePicker();
             this.text_serialnumber = new System.Windows.Forms.TextBox();
-            this.label3 = new System.Windows.Forms.Label();
+            this.label_samplesrate = new System.Windows.Forms.Label();
             this.label_serialnumber = new System.Windows.Forms.Label();
             this.label_starttime = new System.Windows.Forms.Label();
             this.datetime_stop = new System.Windows.Forms.DateTimePicker();
@@ -190,7 +190,7 @@ namespace CytaVo
             this.button_exit.BackgroundImage = null;
             this.button_exit.Name = "button_exit";
             this.button_exit.UseVisualStyleBackColor = true;
-            this.button_exit.Click += new System.EventHandler(this.button_cancel);
+            this.button_exit.Click += new System.EventHandler(this.button_exit_Click);
             // 
             // button_program
             // 
@@ -200,7 +200,7 @@ namespace CytaVo
             this.button_program.BackgroundImage = null;
             this.button_program.Name = "button_program";
             this.button_program.UseVisualStyleBackColor = true;
-            this.button_program.Click += new System.EventHandler(this.button_program_1_Click);
+            this.button_program.Click += new System.EventHandler(this.button_program_Click);
             // 
             // datetime_start
             // 
@@ -221,12 +221,12 @@ namespace CytaVo
             this.text_serialnumber.Name = "text_serialnumber";
             this.text_serialnumber.ReadOnly = true;
             // 
-            // label3
+            // label_samplesrate
             // 
-            this.label3.AccessibleDescription = null;
-            this.label3.AccessibleName = null;
-            resources.ApplyResources(this.label3, "label3");
-            this.label3.Name = "label3";
+            this.label_samplesrate.AccessibleDescription = null;
+            this.label_samplesrate.AccessibleName = null;
+            resources.ApplyResources(this.label_samplesrate, "label_samplesrate");
+            this.label_samplesrate.Name = "label_samplesrate";
             // 
             // label_serialnumber
             // 
@@ -274,7 +274,7 @@ namespace CytaVo
             this.radio_date.Font = null;
             this.radio_date.Name = "radio_date";
             this.radio_date.UseVisualStyleBackColor = true;
-            this.radio_date.CheckedChanged += new System.EventHandler(this.radio_click);
+            this.radio_date.CheckedChanged += new System.EventHandler(this.radio_date_CheckedChanged);
             // 
             // label_stoptime_summary
             // 
@@ -461,7 +461,7 @@ namespace CytaVo
             this.group_start.Controls.Add(this.scroll_samplesrate);
             this.group_start.Controls.Add(this.datetime_start);
             this.group_start.Controls.Add(this.label_starttime);
-            this.group_start.Controls.Add(this.label3);
+            this.group_start.Controls.Add(this.label_samplesrate);
             this.group_start.Name = "group_start";
             this.group_start.TabStop = false;
             // 
@@ -597,7 +597,7 @@ namespace CytaVo
         }
         #endregion
 
-        private void button_cancel(object sender, EventArgs e)
+        private void button_exit_Click(object sender, EventArgs e)
         {
             // While programming runs, Exit only requests cancellation. The dialog stays open until
             // the worker stops at a check_cancel point.
@@ -744,7 +744,7 @@ namespace CytaVo
         /// This handler is wired only to radio_date. CheckedChanged still fires whenever either
         /// radio button changes, because checking one unchecks the other.
         /// </summary>
-        private void radio_click(object sender, EventArgs e)
+        private void radio_date_CheckedChanged(object sender, EventArgs e)
         {
             if (radio_samples.Checked == true)
             {
@@ -762,7 +762,7 @@ namespace CytaVo
             }
         }
 
-        private void button_program_1_Click(object sender, EventArgs e)
+        private void button_program_Click(object sender, EventArgs e)
         {
             // RunWorkerAsync throws if the worker is already busy, so a second click during
             // programming does nothing.
@@ -858,7 +858,7 @@ namespace CytaVo
 
             radio_samples.Checked = Settings.programdialog_stop_option;
             radio_date.Checked = !Settings.programdialog_stop_option;
-            radio_click(null, null);
+            radio_date_CheckedChanged(null, null);
             bu_back_Click(null, null);
 
             width_program = picture_progress_program.Width;
