@@ -454,7 +454,6 @@ namespace CytaVo
 		private void bu_ok_Click(object sender, System.EventArgs e)
 		{
 			double min_value, max_value;
-			Exception exce = null;
 
 			try	{
 				//get value from the min and max textboxes in the dialog
@@ -473,8 +472,7 @@ namespace CytaVo
 				}
 			}			
 			catch (Exception exception){
-				exce = exception;
-				MessageBox.Show(LanRes.GetString("exception_message") + "\n" + exce.Message, "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBox.Show(LanRes.GetString("exception_message") + "\n" + exception.Message, "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				this.Close();
 			}
 		}

@@ -1611,7 +1611,6 @@ namespace CytaVo
 		{
 			string text = null;
 			string text2 = null;
-			Exception ex = null;
 			try
 			{
 				info = Thread.CurrentThread.CurrentUICulture;
@@ -1748,9 +1747,8 @@ namespace CytaVo
 				FileNametoolStrip.Visible = false;
 				Load_Project_Settings();
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				ex = ex2;
 				MessageBox.Show(LanRes.GetString("exception_message") + "\n" + ex.Message, "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
@@ -1761,7 +1759,6 @@ namespace CytaVo
 		/// </summary>
 		private void Load_Project_Settings()
 		{
-			Exception ex = null;
 			try
 			{
 				serialport_track.PortName = Settings.PortName;
@@ -1854,9 +1851,8 @@ namespace CytaVo
 				// menu_view_decimal_combo_SelectedIndexChanged, which sets the axis label formats.
 				menu_view_decimal_combo.SelectedItem = Settings.Decimals;
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				ex = ex2;
 				MessageBox.Show(LanRes.GetString("exception_message") + "\n" + ex.Message, "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
@@ -1884,7 +1880,6 @@ namespace CytaVo
 
 		private void tool_bu_leer_Click(object sender, EventArgs e)
 		{
-			Exception ex = null;
 			try
 			{
 				// Dlg is recreated before each run because the previous dialog was closed when its
@@ -1895,24 +1890,21 @@ namespace CytaVo
 					backgroundwork_read.RunWorkerAsync();
 				}
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				ex = ex2;
 				MessageBox.Show(LanRes.GetString("exception_message") + "\n" + ex.Message, "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
 
 		private void tool_bu_open_Click(object sender, EventArgs e)
 		{
-			Exception ex = null;
 			try
 			{
 				openfile.FileName = null;
 				openfile.ShowDialog();
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				ex = ex2;
 				MessageBox.Show(LanRes.GetString("exception_message") + "\n" + ex.Message, "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
@@ -1938,7 +1930,6 @@ namespace CytaVo
 			string text4 = null;
 			string text5 = null;
 			string text6 = null;
-			Exception ex = null;
 			try
 			{
 				text = savefile.FileName;
@@ -1958,9 +1949,8 @@ namespace CytaVo
 				FileNametoolStrip.Visible = true;
 				FileNametoolStrip.Text = text;
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				ex = ex2;
 				MessageBox.Show(LanRes.GetString("exception_message") + "\n" + ex.Message, "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
@@ -2058,7 +2048,6 @@ namespace CytaVo
 		private void menu_options_portconfiguration_Click(object sender, EventArgs e)
 		{
 			Port_Configuration port_Configuration = null;
-			Exception ex = null;
 			if (!CheckBackground())
 			{
 				return;
@@ -2078,9 +2067,8 @@ namespace CytaVo
 					Settings.StopBits = serialport_track.StopBits;
 				}
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				ex = ex2;
 				MessageBox.Show(LanRes.GetString("exception_message") + "\n" + ex.Message, "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
@@ -2398,7 +2386,6 @@ namespace CytaVo
 		/// </summary>
 		private void menu_archivo_clear_Click(object sender, EventArgs e)
 		{
-			Exception ex = null;
 			try
 			{
 				if (chart_main.Visible || DataGrid.Visible)
@@ -2416,9 +2403,8 @@ namespace CytaVo
 					FileNametoolStrip.Text = "";
 				}
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				ex = ex2;
 				MessageBox.Show(LanRes.GetString("exception_message") + "\n" + ex.Message, "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
@@ -2468,7 +2454,6 @@ namespace CytaVo
 		{
 			CustomMessageBox customMessageBox = null;
 			Export_Dlg export_Dlg2 = null;
-			Exception ex = null;
 			string text = null;
 			Bitmap bitmap = null;
 			try
@@ -2516,9 +2501,8 @@ namespace CytaVo
 					}
 				}
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				ex = ex2;
 				MessageBox.Show(LanRes.GetString("exception_message") + "\n" + ex.Message, "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 			finally
@@ -2573,7 +2557,6 @@ namespace CytaVo
 
 		private void menu_view_layout_fo_Click(object sender, EventArgs e)
 		{
-			Exception ex = null;
 			try
 			{
 				if (menu_view_layout_fo.Checked)
@@ -2591,9 +2574,8 @@ namespace CytaVo
 					Settings.Fo_state = true;
 				}
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				ex = ex2;
 				MessageBox.Show(LanRes.GetString("exception_message") + "\n" + ex.Message, "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
@@ -2612,7 +2594,6 @@ namespace CytaVo
 			float arg3 = default(float);
 			DateTime dateTime = default(DateTime);
 			DateTime dateTime2 = default(DateTime);
-			Exception ex = null;
 			try
 			{
 				if (menu_view_device_statistical.Checked)
@@ -2680,9 +2661,8 @@ namespace CytaVo
 				}
 				check_device_information_area();
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				ex = ex2;
 				MessageBox.Show(LanRes.GetString("exception_message") + "\n" + ex.Message, "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
@@ -2849,7 +2829,6 @@ namespace CytaVo
 		private void back_ProgressChanged(object sender, ProgressChangedEventArgs e)
 		{
 			int progressPercentage = e.ProgressPercentage;
-			Exception ex = null;
 			try
 			{
 				switch (progressPercentage)
@@ -2873,9 +2852,8 @@ namespace CytaVo
 					break;
 				}
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				ex = ex2;
 				MessageBox.Show(LanRes.GetString("exception_message") + "\n" + ex.Message, "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
@@ -2883,7 +2861,6 @@ namespace CytaVo
 		private void backgroundwork_read_ProgressChanged(object sender, ProgressChangedEventArgs e)
 		{
 			int progressPercentage = e.ProgressPercentage;
-			Exception ex = null;
 			try
 			{
 				switch (progressPercentage)
@@ -2905,9 +2882,8 @@ namespace CytaVo
 					break;
 				}
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				ex = ex2;
 				MessageBox.Show(LanRes.GetString("exception_message") + "\n" + ex.Message, "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
@@ -2929,7 +2905,6 @@ namespace CytaVo
 		private void backgroundwork_autodetect_ProgressChanged(object sender, ProgressChangedEventArgs e)
 		{
 			int progressPercentage = e.ProgressPercentage;
-			Exception ex = null;
 			try
 			{
 				switch (progressPercentage)
@@ -2952,9 +2927,8 @@ namespace CytaVo
 					break;
 				}
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				ex = ex2;
 				MessageBox.Show(LanRes.GetString("exception_message") + "\n" + ex.Message, "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				// Any failure while updating the dialog also requests cancellation, so the search
 				// does not keep running without visible progress.
@@ -2968,7 +2942,6 @@ namespace CytaVo
 		/// </summary>
 		private void backgroundwork_autodetect_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
-			Exception ex = null;
 			try
 			{
 				Dlg.Close();
@@ -2993,9 +2966,8 @@ namespace CytaVo
 					MessageBox.Show(LanRes.GetString("ic_foundin") + serialport_track.PortName, "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				}
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				ex = ex2;
 				MessageBox.Show(LanRes.GetString("exception_message") + "\n" + ex.Message, "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
@@ -3042,14 +3014,12 @@ namespace CytaVo
 		/// </summary>
 		private void Main_Window_FormClosed(object sender, FormClosedEventArgs e)
 		{
-			Exception ex = null;
 			try
 			{
 				warningDataNotSaved();
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				ex = ex2;
 				MessageBox.Show(LanRes.GetString("exception_message") + "\n" + ex.Message, "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 			((ApplicationSettingsBase)Settings).Save();
@@ -3064,7 +3034,6 @@ namespace CytaVo
 			int num = 0;
 			CursorEventArgs cursorEventArgs = null;
 			int num2 = 0;
-			Exception ex = null;
 			try
 			{
 				if (e.Axis.AxisName != AxisName.Y)
@@ -3088,9 +3057,8 @@ namespace CytaVo
 				cursorEventArgs.NewPosition = timetable_plot[num2 + 1].ToOADate();
 				chart_main_CursorPositionChanging(null, cursorEventArgs);
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				ex = ex2;
 				MessageBox.Show(LanRes.GetString("exception_message") + "\n" + ex.Message, "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
@@ -3103,7 +3071,6 @@ namespace CytaVo
 			AxisScaleView axisScaleView = null;
 			AxisScaleView axisScaleView2 = null;
 			axisScaleView = null;
-			Exception ex = null;
 			try
 			{
 				if (e.Delta > 0)
@@ -3123,9 +3090,8 @@ namespace CytaVo
 					}
 				}
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				ex = ex2;
 				MessageBox.Show(LanRes.GetString("exception_message") + "\n" + ex.Message, "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
@@ -3235,7 +3201,6 @@ namespace CytaVo
 
 		private void back_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
-			Exception ex = null;
 			try
 			{
 				// A cancelled or failed detection ends as an autodetection does.
@@ -3250,9 +3215,8 @@ namespace CytaVo
 				status_part_number.Text = "IC-1T";
 				status_com.Text = serialport_track.PortName;
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				ex = ex2;
 				MessageBox.Show(LanRes.GetString("exception_message") + "\n" + ex.Message, "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
@@ -3318,7 +3282,6 @@ namespace CytaVo
 
 		private void backgroundwork_read_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
-			Exception ex = null;
 			try
 			{
 				Dlg.Close();
@@ -3349,9 +3312,8 @@ namespace CytaVo
 					plot_chart(timetable_read, valor_temperatura_final_read, true, !menu_unit_celsius.Checked, id_single_read);
 				}
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				ex = ex2;
 				MessageBox.Show(LanRes.GetString("exception_message") + "\n" + ex.Message, "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}
@@ -3414,7 +3376,6 @@ namespace CytaVo
 			bool unit = true;
 			float[] temps = null;
 			string[] array = null;
-			Exception ex = null;
 			try
 			{
 				if (!SR.CheckDataIconHash(fileName))
@@ -3433,9 +3394,8 @@ namespace CytaVo
 				FileNametoolStrip.Visible = true;
 				FileNametoolStrip.Text = fileName;
 			}
-			catch (Exception ex2)
+			catch (Exception ex)
 			{
-				ex = ex2;
 				MessageBox.Show(LanRes.GetString("exception_message") + "\n" + ex.Message, "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
 		}

@@ -131,7 +131,6 @@ namespace CytaVo
 
         public void backwork_autodetect_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            Exception err = null;
             try
             {
                 Dlg.Close();
@@ -158,8 +157,7 @@ namespace CytaVo
             }
             catch (Exception ex)
             {
-                err = ex;
-                MessageBox.Show(LanRes.GetString("exception_message") + "\n" + err.Message, "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(LanRes.GetString("exception_message") + "\n" + ex.Message, "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
