@@ -451,7 +451,7 @@ namespace CytaVo
 					}
 					finally
 					{
-						((IDisposable)GarvaRex).Dispose();
+						GarvaRex.Dispose();
 					}
 				}
 			}
@@ -470,22 +470,14 @@ namespace CytaVo
 			Legend legend2 = new Legend();
 			Series series = new Series();
 			Series series2 = new Series();
-			DataGridViewCellStyle dataGridViewCellStyle = null;
-			DataGridViewCellStyle dataGridViewCellStyle2 = null;
-			DataGridViewCellStyle dataGridViewCellStyle3 = null;
-			DataGridViewCellStyle dataGridViewCellStyle4 = null;
-			DataGridViewCellStyle dataGridViewCellStyle5 = null;
-			DataGridViewCellStyle dataGridViewCellStyle6 = null;
-			DataGridViewCellStyle dataGridViewCellStyle7 = null;
-			DataGridViewCellStyle dataGridViewCellStyle8 = null;
-			dataGridViewCellStyle = new DataGridViewCellStyle();
-			dataGridViewCellStyle2 = new DataGridViewCellStyle();
-			dataGridViewCellStyle3 = new DataGridViewCellStyle();
-			dataGridViewCellStyle4 = new DataGridViewCellStyle();
-			dataGridViewCellStyle5 = new DataGridViewCellStyle();
-			dataGridViewCellStyle6 = new DataGridViewCellStyle();
-			dataGridViewCellStyle7 = new DataGridViewCellStyle();
-			dataGridViewCellStyle8 = new DataGridViewCellStyle();
+			DataGridViewCellStyle dataGridViewCellStyle = new DataGridViewCellStyle();
+			DataGridViewCellStyle dataGridViewCellStyle2 = new DataGridViewCellStyle();
+			DataGridViewCellStyle dataGridViewCellStyle3 = new DataGridViewCellStyle();
+			DataGridViewCellStyle dataGridViewCellStyle4 = new DataGridViewCellStyle();
+			DataGridViewCellStyle dataGridViewCellStyle5 = new DataGridViewCellStyle();
+			DataGridViewCellStyle dataGridViewCellStyle6 = new DataGridViewCellStyle();
+			DataGridViewCellStyle dataGridViewCellStyle7 = new DataGridViewCellStyle();
+			DataGridViewCellStyle dataGridViewCellStyle8 = new DataGridViewCellStyle();
 			container_graph_table = new SplitContainer();
 			chart_main = new Chart();
 			menu_right_chart = new ContextMenuStrip(components);
@@ -1609,8 +1601,6 @@ namespace CytaVo
 		/// </summary>
 		private void Main_Window_Load(object sender, EventArgs e)
 		{
-			string text = null;
-			string text2 = null;
 			try
 			{
 				info = Thread.CurrentThread.CurrentUICulture;
@@ -1701,20 +1691,18 @@ namespace CytaVo
 				menu_view_decimal_combo.Items.Add("2");
 				menu_view_decimal_combo.Items.Add("3");
 				menu_view_decimal_combo.Items.Add("4");
-				DateTime now = DateTime.Now;
-				status_labeltime.Text = now.ToLongTimeString();
-				now = DateTime.Now;
-				status_labeldate.Text = now.ToShortDateString();
-				text = Environment.CurrentDirectory;
+				status_labeltime.Text = DateTime.Now.ToLongTimeString();
+				status_labeldate.Text = DateTime.Now.ToShortDateString();
+				string directory = Environment.CurrentDirectory;
 				// All data folders sit under the current working directory, not the executable's
 				// folder. Starting the program from another directory moves them.
 				// Directory.CreateDirectory is a no-op for folders that already exist.
-				path_root = text + "\\AppData";
-				path_tables = text + "\\AppData\\Tables";
-				path_id = text + "\\AppData\\ID";
-				path_data = text + "\\AppData\\DataBase";
-				path_data_key = text + "\\AppData\\DataBase\\Key";
-				path_data_data = text + "\\AppData\\DataBase\\Data";
+				path_root = directory + "\\AppData";
+				path_tables = directory + "\\AppData\\Tables";
+				path_id = directory + "\\AppData\\ID";
+				path_data = directory + "\\AppData\\DataBase";
+				path_data_key = directory + "\\AppData\\DataBase\\Key";
+				path_data_data = directory + "\\AppData\\DataBase\\Data";
 				Directory.CreateDirectory(path_tables);
 				Directory.CreateDirectory(path_id);
 				Directory.CreateDirectory(path_data);
@@ -1732,10 +1720,10 @@ namespace CytaVo
 				// The unit suffix is read from the menu check state before Load_Project_Settings
 				// runs. At this point it reflects the designer default of Celsius, not the saved
 				// setting.
-				text2 = ((!menu_unit_celsius.Checked) ? " ºF" : " ºC");
+				string unit = ((!menu_unit_celsius.Checked) ? " ºF" : " ºC");
 				DataGrid.Columns[0].HeaderText = LanRes.GetString("grid_index");
 				DataGrid.Columns[1].HeaderText = LanRes.GetString("grid_time");
-				DataGrid.Columns[2].HeaderText = LanRes.GetString("grid_temperature") + text2;
+				DataGrid.Columns[2].HeaderText = LanRes.GetString("grid_temperature") + unit;
 				DataGrid.Columns[3].HeaderText = "Fo";
 				// The splitter handlers are attached before the saved distances are applied below.
 				// Restoring those distances therefore fires them and writes the same values back
@@ -1781,10 +1769,8 @@ namespace CytaVo
 					menu_unit_celsius.Checked = false;
 					menu_unit_farenheit.Checked = true;
 				}
-				Color yColor = Settings.YColor;
-				dialog_color_yaxis.Color = yColor;
-				Color color = dialog_color_yaxis.Color;
-				Change_Color(color);
+				dialog_color_yaxis.Color = Settings.YColor;
+				Change_Color(dialog_color_yaxis.Color);
 				// Assigning SelectedItem raises combo_axis_dateformat_SelectedIndexChanged,
 				// which also stores the value back into Settings. If the saved string is not in
 				// the list, nothing is selected.
@@ -1819,8 +1805,7 @@ namespace CytaVo
 				}
 				else
 				{
-					Size size = container_graph_table.Size;
-					container_graph_table.SplitterDistance = size.Width / 2;
+					container_graph_table.SplitterDistance = container_graph_table.Size.Width / 2;
 				}
 				// With no saved distance, the lower panel's size is derived from group_markers.
 				// The expression mixes its width into a height, so the result depends on the
@@ -1831,12 +1816,9 @@ namespace CytaVo
 				}
 				else
 				{
-					Size size = container_markers_data.Size;
-					Size size2 = group_markers.Size;
-					Size size3 = group_markers.Size;
 					// Raises ArgumentOutOfRangeException, caught below, if the result falls
 					// outside the splitter's allowed range.
-					container_markers_data.SplitterDistance = size.Height - size2.Width - size3.Width / 5;
+					container_markers_data.SplitterDistance = container_markers_data.Size.Height - group_markers.Size.Width - group_markers.Size.Width / 5;
 				}
 				if (Settings.Fo_state)
 				{
@@ -1859,10 +1841,8 @@ namespace CytaVo
 
 		private void globaltime_Tick(object sender, EventArgs e)
 		{
-			DateTime now = DateTime.Now;
-			status_labeltime.Text = now.ToLongTimeString();
-			now = DateTime.Now;
-			status_labeldate.Text = now.ToShortDateString();
+			status_labeltime.Text = DateTime.Now.ToLongTimeString();
+			status_labeldate.Text = DateTime.Now.ToShortDateString();
 		}
 
 		/// <summary>
@@ -1870,8 +1850,7 @@ namespace CytaVo
 		/// </summary>
 		private void tool_bu_programar_Click(object sender, EventArgs e)
 		{
-			Program_Dlg program_Dlg = null;
-			using (program_Dlg = new Program_Dlg(Settings, (string)combo_program_dateformat.SelectedItem))
+			using (Program_Dlg program_Dlg = new Program_Dlg(Settings, (string)combo_program_dateformat.SelectedItem))
 			{
 				program_Dlg.GarvaRex.m_serialPort = serialport_track;
 				program_Dlg.ShowDialog();
@@ -1924,30 +1903,18 @@ namespace CytaVo
 		/// </summary>
 		private void savefile_FileOk(object sender, CancelEventArgs e)
 		{
-			string text = null;
-			string text2 = null;
-			string text3 = null;
-			string text4 = null;
-			string text5 = null;
-			string text6 = null;
 			try
 			{
-				text = savefile.FileName;
-				text2 = label_value_firmware.Text;
-				text3 = label_value_serial.Text;
-				text4 = label_value_partnumber.Text;
-				text5 = label_value_released.Text;
-				text6 = label_value_datasession.Text;
 				bool unit = menu_unit_celsius.Checked;
 				// The count passed is the last index (Length - 1), not the number of samples. An
 				// empty array here gives uint wrap-around.
-				if (!SW.WriteDataIconSaveDialogHASH(text, timetable_plot, (uint)(valor_temperatura_final_plot.Length - 1), valor_temperatura_final_plot, unit, text2, text3, text4, text5, text6))
+				if (!SW.WriteDataIconSaveDialogHASH(savefile.FileName, timetable_plot, (uint)(valor_temperatura_final_plot.Length - 1), valor_temperatura_final_plot, unit, label_value_firmware.Text, label_value_serial.Text, label_value_partnumber.Text, label_value_released.Text, label_value_datasession.Text))
 				{
 					MessageBox.Show(LanRes.GetString("error_writing_file"), "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					return;
 				}
 				FileNametoolStrip.Visible = true;
-				FileNametoolStrip.Text = text;
+				FileNametoolStrip.Text = savefile.FileName;
 			}
 			catch (Exception ex)
 			{
@@ -2001,10 +1968,8 @@ namespace CytaVo
 				chart_main.ChartAreas["ChartArea_Temperature"].AxisX.ScaleView.Zoomable = true;
 				chart_main.ChartAreas["ChartArea_Temperature"].AxisY.ScaleView.Zoomable = true;
 				chart_main.ChartAreas["ChartArea_Temperature"].AxisY2.ScaleView.Zoomable = true;
-				Color lightSalmon = Color.LightSalmon;
-				chart_main.ChartAreas["ChartArea_Temperature"].CursorY.SelectionColor = lightSalmon;
-				Color lightSalmon2 = Color.LightSalmon;
-				chart_main.ChartAreas["ChartArea_Temperature"].CursorX.SelectionColor = lightSalmon2;
+				chart_main.ChartAreas["ChartArea_Temperature"].CursorY.SelectionColor = Color.LightSalmon;
+				chart_main.ChartAreas["ChartArea_Temperature"].CursorX.SelectionColor = Color.LightSalmon;
 				menu_chart_zoom.Checked = true;
 				menu_right_chart_zoom.Checked = true;
 				tool_bu_zoom.Checked = true;
@@ -2023,10 +1988,9 @@ namespace CytaVo
 		private void tool_bu_print_Click(object sender, EventArgs e)
 		{
 			// StartDialog returning false leads to page configuration.
-			ManagerPrinter managerPrinter = null;
 			if (chart_main.Visible || DataGrid.Visible)
 			{
-				managerPrinter = new ManagerPrinter();
+				ManagerPrinter managerPrinter = new ManagerPrinter();
 				managerPrinter.LoadData(chart_main, DataGrid, timetable_plot, valor_temperatura_final_plot);
 				managerPrinter.LoadInfo(LanRes, Settings.Unit, label_value_firmware.Text, label_value_serial.Text, label_value_partnumber.Text, label_value_released.Text, label_value_datasession.Text);
 				if (!managerPrinter.StartDialog())
@@ -2047,14 +2011,13 @@ namespace CytaVo
 		/// </summary>
 		private void menu_options_portconfiguration_Click(object sender, EventArgs e)
 		{
-			Port_Configuration port_Configuration = null;
 			if (!CheckBackground())
 			{
 				return;
 			}
 			try
 			{
-				using (port_Configuration = new Port_Configuration(serialport_track))
+				using (Port_Configuration port_Configuration = new Port_Configuration(serialport_track))
 				{
 					port_Configuration.ShowDialog();
 					// The dialog edits serialport_track in place. Its settings are re-read and
@@ -2098,10 +2061,8 @@ namespace CytaVo
 				chart_main.ChartAreas["ChartArea_Temperature"].AxisX.ScaleView.Zoomable = true;
 				chart_main.ChartAreas["ChartArea_Temperature"].AxisY.ScaleView.Zoomable = true;
 				chart_main.ChartAreas["ChartArea_Temperature"].AxisY2.ScaleView.Zoomable = true;
-				Color lightSalmon = Color.LightSalmon;
-				chart_main.ChartAreas["ChartArea_Temperature"].CursorY.SelectionColor = lightSalmon;
-				Color lightSalmon2 = Color.LightSalmon;
-				chart_main.ChartAreas["ChartArea_Temperature"].CursorX.SelectionColor = lightSalmon2;
+				chart_main.ChartAreas["ChartArea_Temperature"].CursorY.SelectionColor = Color.LightSalmon;
+				chart_main.ChartAreas["ChartArea_Temperature"].CursorX.SelectionColor = Color.LightSalmon;
 				menu_chart_zoom.Checked = true;
 				menu_right_chart_zoom.Checked = true;
 				tool_bu_zoom.Checked = true;
@@ -2144,15 +2105,13 @@ namespace CytaVo
 
 		private void menu_yaxis_color_Click(object sender, EventArgs e)
 		{
-			Color color = chart_main.Series["Temperature"].Color;
-			dialog_color_yaxis.Color = color;
+			dialog_color_yaxis.Color = chart_main.Series["Temperature"].Color;
 			if (dialog_color_yaxis.ShowDialog() != DialogResult.OK)
 			{
 				return;
 			}
 			Settings.YColor = dialog_color_yaxis.Color;
-			color = dialog_color_yaxis.Color;
-			Change_Color(color);
+			Change_Color(dialog_color_yaxis.Color);
 		}
 
 		/// <summary>
@@ -2205,19 +2164,16 @@ namespace CytaVo
 
 		private void yaxis_scale_define_Click(object sender, EventArgs e)
 		{
-			ScaleDlg scaleDlg = null;
 			if (chart_main.Visible)
 			{
-				double num = default(double);
-				double num2 = default(double);
-				using (scaleDlg = new ScaleDlg(chart_main.ChartAreas["ChartArea_Temperature"].AxisY.Maximum, chart_main.ChartAreas["ChartArea_Temperature"].AxisY.Minimum))
+				using (ScaleDlg scaleDlg = new ScaleDlg(chart_main.ChartAreas["ChartArea_Temperature"].AxisY.Maximum, chart_main.ChartAreas["ChartArea_Temperature"].AxisY.Minimum))
 				{
 					if (scaleDlg.ShowDialog() == DialogResult.OK)
 					{
-						num2 = Convert.ToDouble(scaleDlg.textbox_maximum.Text);
-						num = Convert.ToDouble(scaleDlg.textbox_minimum.Text);
-						chart_main.ChartAreas["ChartArea_Temperature"].AxisY.Maximum = num2;
-						chart_main.ChartAreas["ChartArea_Temperature"].AxisY.Minimum = num;
+						double maximum = Convert.ToDouble(scaleDlg.textbox_maximum.Text);
+						double minimum = Convert.ToDouble(scaleDlg.textbox_minimum.Text);
+						chart_main.ChartAreas["ChartArea_Temperature"].AxisY.Maximum = maximum;
+						chart_main.ChartAreas["ChartArea_Temperature"].AxisY.Minimum = minimum;
 					}
 				}
 			}
@@ -2339,8 +2295,7 @@ namespace CytaVo
 		/// </summary>
 		private void menu_unit_Click(object sender, EventArgs e)
 		{
-			ToolStripMenuItem toolStripMenuItem = null;
-			toolStripMenuItem = (ToolStripMenuItem)sender;
+			ToolStripMenuItem toolStripMenuItem = (ToolStripMenuItem)sender;
 			if (toolStripMenuItem.Checked)
 			{
 				return;
@@ -2416,13 +2371,12 @@ namespace CytaVo
 		private void combo_program_dateformat_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			Settings.DateFormat_program = (string)combo_program_dateformat.SelectedItem;
-			((ApplicationSettingsBase)Settings).Save();
+			Settings.Save();
 		}
 
 		private void iconlog_settings_program_Click(object sender, EventArgs e)
 		{
-			ProgramDialogSettings programDialogSettings = null;
-			using (programDialogSettings = new ProgramDialogSettings(Settings))
+			using (ProgramDialogSettings programDialogSettings = new ProgramDialogSettings(Settings))
 			{
 				programDialogSettings.ShowDialog();
 			}
@@ -2430,8 +2384,7 @@ namespace CytaVo
 
 		private void iconlog_settings_fo_Click(object sender, EventArgs e)
 		{
-			DialogFoParameters dialogFoParameters = null;
-			using (dialogFoParameters = new DialogFoParameters(Settings))
+			using (DialogFoParameters dialogFoParameters = new DialogFoParameters(Settings))
 			{
 				dialogFoParameters.ShowDialog();
 			}
@@ -2439,8 +2392,7 @@ namespace CytaVo
 
 		private void menu_help_about_Click(object sender, EventArgs e)
 		{
-			About_Dlg about_Dlg = null;
-			using (about_Dlg = new About_Dlg())
+			using (About_Dlg about_Dlg = new About_Dlg())
 			{
 				about_Dlg.ShowDialog();
 			}
@@ -2452,25 +2404,19 @@ namespace CytaVo
 		/// </summary>
 		private void menu_edit_export_Click(object sender, EventArgs e)
 		{
-			CustomMessageBox customMessageBox = null;
-			Export_Dlg export_Dlg2 = null;
-			string text = null;
 			Bitmap bitmap = null;
 			try
 			{
-				CustomMessageBox customMessageBox2;
-				using (customMessageBox2 = new CustomMessageBox())
+				using (CustomMessageBox customMessageBox = new CustomMessageBox())
 				{
-					customMessageBox = customMessageBox2;
 					bool check_export = Settings.check_export;
 					if (chart_main.Visible || DataGrid.Visible)
 					{
 						customMessageBox.text_message.Text = LanRes.GetString("export_text_info");
 						customMessageBox.text_title = "ICONLog";
-						text = Path.Combine(Environment.CurrentDirectory, "resources", "error.png");
 						// The icon is loaded from a resources folder under the working directory
 						// and disposed once the notice is done.
-						bitmap = new Bitmap(text);
+						bitmap = new Bitmap(Path.Combine(Environment.CurrentDirectory, "resources", "error.png"));
 						customMessageBox.icon_message.Image = bitmap;
 						if (!check_export)
 						{
@@ -2480,18 +2426,17 @@ namespace CytaVo
 								{
 									Settings.check_export = true;
 								}
-								Export_Dlg export_Dlg3;
-								using (export_Dlg3 = new Export_Dlg(timetable_plot, valor_temperatura_final_plot, valor_fo, label_value_firmware.Text, label_value_serial.Text, label_value_partnumber.Text, label_value_released.Text, label_value_datasession.Text, Settings.InitialDirectory))
+								using (Export_Dlg export_Dlg = new Export_Dlg(timetable_plot, valor_temperatura_final_plot, valor_fo, label_value_firmware.Text, label_value_serial.Text, label_value_partnumber.Text, label_value_released.Text, label_value_datasession.Text, Settings.InitialDirectory))
 								{
-									export_Dlg3.ShowDialog();
+									export_Dlg.ShowDialog();
 								}
 							}
 						}
 						else
 						{
-							using (export_Dlg2 = new Export_Dlg(timetable_plot, valor_temperatura_final_plot, valor_fo, label_value_firmware.Text, label_value_serial.Text, label_value_partnumber.Text, label_value_released.Text, label_value_datasession.Text, Settings.InitialDirectory))
+							using (Export_Dlg export_Dlg = new Export_Dlg(timetable_plot, valor_temperatura_final_plot, valor_fo, label_value_firmware.Text, label_value_serial.Text, label_value_partnumber.Text, label_value_released.Text, label_value_datasession.Text, Settings.InitialDirectory))
 							{
-								export_Dlg2.ShowDialog();
+								export_Dlg.ShowDialog();
 							}
 						}
 					}
@@ -2523,8 +2468,7 @@ namespace CytaVo
 		{
 			int selectedIndex = menu_view_layout_combo.SelectedIndex;
 			Settings.View_layout = selectedIndex;
-			int num = selectedIndex;
-			switch (num)
+			switch (selectedIndex)
 			{
 			case 0:
 				container_graph_table.Panel1Collapsed = false;
@@ -3022,7 +2966,7 @@ namespace CytaVo
 			{
 				MessageBox.Show(LanRes.GetString("exception_message") + "\n" + ex.Message, "ICONLog", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 			}
-			((ApplicationSettingsBase)Settings).Save();
+			Settings.Save();
 		}
 
 		/// <summary>
@@ -3069,16 +3013,14 @@ namespace CytaVo
 		private void chart_main_MouseWheel(object sender, MouseEventArgs e)
 		{
 			AxisScaleView axisScaleView = null;
-			AxisScaleView axisScaleView2 = null;
-			axisScaleView = null;
 			try
 			{
 				if (e.Delta > 0)
 				{
-					axisScaleView2 = chart_main.ChartAreas["ChartArea_Temperature"].AxisY.ScaleView;
-					if (axisScaleView2.IsZoomed)
+					axisScaleView = chart_main.ChartAreas["ChartArea_Temperature"].AxisY.ScaleView;
+					if (axisScaleView.IsZoomed)
 					{
-						axisScaleView2.Scroll(ScrollType.SmallIncrement);
+						axisScaleView.Scroll(ScrollType.SmallIncrement);
 					}
 				}
 				else if (e.Delta < 0)
@@ -3131,11 +3073,10 @@ namespace CytaVo
 		/// </summary>
 		private void menu_view_decimal_combo_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			string text = null;
 			Settings.Decimals = (string)menu_view_decimal_combo.SelectedItem;
-			text = "{0:N" + Settings.Decimals + "}";
-			chart_main.ChartAreas["ChartArea_Temperature"].AxisY.LabelStyle.Format = text;
-			chart_main.ChartAreas["ChartArea_Temperature"].AxisY2.LabelStyle.Format = text;
+			string format = "{0:N" + Settings.Decimals + "}";
+			chart_main.ChartAreas["ChartArea_Temperature"].AxisY.LabelStyle.Format = format;
+			chart_main.ChartAreas["ChartArea_Temperature"].AxisY2.LabelStyle.Format = format;
 			if (DataGrid.Visible)
 			{
 				fill_data_table(timetable_plot, valor_temperatura_final_plot, valor_fo);
