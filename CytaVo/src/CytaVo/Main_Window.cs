@@ -2185,45 +2185,41 @@ namespace CytaVo
 		/// </summary>
 		private void yaxis_scale_autoscale_Click(object sender, EventArgs e)
 		{
-			float num = default(float);
-			float num2 = default(float);
-			float[] array = null;
 			if (chart_main.Visible)
 			{
 				// The maximum starts at -100 and the minimum at 150. Readings above -100 or below
 				// 150 replace them, so an all-empty array leaves -100 and 150 as the bounds.
-				num2 = -100f;
-				num = 150f;
-				array = valor_temperatura_final_plot;
-				foreach (float num4 in array)
+				float maximum = -100f;
+				float minimum = 150f;
+				foreach (float temperature in valor_temperatura_final_plot)
 				{
-					if ((double)num4 > (double)num2)
+					if (temperature > maximum)
 					{
-						num2 = num4;
+						maximum = temperature;
 					}
-					if ((double)num4 < (double)num)
+					if (temperature < minimum)
 					{
-						num = num4;
+						minimum = temperature;
 					}
 				}
 				// For example, a maximum of 50 becomes 55, and -20 becomes -18. The margin moves
 				// toward zero for negative values in this branch.
-				if ((double)num2 < 0.0)
+				if (maximum < 0.0)
 				{
-					chart_main.ChartAreas["ChartArea_Temperature"].AxisY.Maximum = num2 - num2 * (double)0.1f;
+					chart_main.ChartAreas["ChartArea_Temperature"].AxisY.Maximum = maximum - maximum * (double)0.1f;
 				}
 				else
 				{
-					chart_main.ChartAreas["ChartArea_Temperature"].AxisY.Maximum = num2 + num2 * (double)0.1f;
+					chart_main.ChartAreas["ChartArea_Temperature"].AxisY.Maximum = maximum + maximum * (double)0.1f;
 				}
 				// For example, a minimum of -20 becomes -22, and 10 becomes 9.
-				if ((double)num < 0.0)
+				if (minimum < 0.0)
 				{
-					chart_main.ChartAreas["ChartArea_Temperature"].AxisY.Minimum = num + num * (double)0.1f;
+					chart_main.ChartAreas["ChartArea_Temperature"].AxisY.Minimum = minimum + minimum * (double)0.1f;
 				}
 				else
 				{
-					chart_main.ChartAreas["ChartArea_Temperature"].AxisY.Minimum = num - num * (double)0.1f;
+					chart_main.ChartAreas["ChartArea_Temperature"].AxisY.Minimum = minimum - minimum * (double)0.1f;
 				}
 				// If the new minimum is not below the new maximum (all readings 0), both bounds go
 				// back to NaN, which restores automatic scaling.
@@ -2530,14 +2526,6 @@ namespace CytaVo
 		/// </summary>
 		private void menu_view_device_statistical_Click(object sender, EventArgs e)
 		{
-			float[] array = null;
-			float num = default(float);
-			float num2 = default(float);
-			float arg = default(float);
-			float arg2 = default(float);
-			float arg3 = default(float);
-			DateTime dateTime = default(DateTime);
-			DateTime dateTime2 = default(DateTime);
 			try
 			{
 				if (menu_view_device_statistical.Checked)
@@ -2552,54 +2540,48 @@ namespace CytaVo
 					Settings.Statsitical_state = true;
 					if (chart_main.Visible || DataGrid.Visible)
 					{
-						num = 0f;
-						num2 = 0f;
-						arg = 0f;
-						arg2 = 0f;
-						arg3 = 0f;
+						float mean = 0f;
+						float deviation = 0f;
+						float median;
 						// Sorting is done on a copy so that the plotted array keeps its time
 						// order, which the chart, table and markers index by.
-						array = new float[valor_temperatura_final_plot.Length];
-						valor_temperatura_final_plot.CopyTo(array, 0);
-						foreach (float num4 in valor_temperatura_final_plot)
+						float[] sorted = new float[valor_temperatura_final_plot.Length];
+						valor_temperatura_final_plot.CopyTo(sorted, 0);
+						foreach (float temperature in valor_temperatura_final_plot)
 						{
-							num = (float)((double)num + (double)num4);
+							mean += temperature;
 						}
-						num = (float)((double)num / (double)(float)valor_temperatura_final_plot.Length);
-						foreach (float num8 in valor_temperatura_final_plot)
+						mean /= valor_temperatura_final_plot.Length;
+						foreach (float temperature in valor_temperatura_final_plot)
 						{
-							num2 = (float)((double)num2 + (double)(float)Math.Pow((double)num8 - (double)num, 2.0));
+							deviation += (float)Math.Pow((double)temperature - mean, 2.0);
 						}
 						// This is the sample standard deviation, dividing by n - 1. With a single
 						// sample, the divisor is 0 and the result is NaN.
-						num2 = (float)((double)num2 / (double)(float)(valor_temperatura_final_plot.Length - 1));
-						num2 = (float)Math.Sqrt(num2);
-						Array.Sort(array);
+						deviation /= valor_temperatura_final_plot.Length - 1;
+						deviation = (float)Math.Sqrt(deviation);
+						Array.Sort(sorted);
 						// For an odd count the middle element is used. For an even count the two
 						// middle elements are averaged, so [1, 2, 3, 4] gives 2.5.
-						if (array.Length % 2 != 0)
+						if (sorted.Length % 2 != 0)
 						{
-							arg = array[array.Length / 2];
+							median = sorted[sorted.Length / 2];
 						}
 						else
 						{
-							arg = (float)(((double)array[array.Length / 2 - 1] + (double)array[array.Length / 2]) / 2.0);
+							median = (float)(((double)sorted[sorted.Length / 2 - 1] + sorted[sorted.Length / 2]) / 2.0);
 						}
 						// After sorting, the first and last elements are the minimum and maximum
 						// temperatures. The times shown are the first and last timestamps, not the
 						// times of those extremes.
-						arg2 = array[0];
-						arg3 = array[array.Length - 1];
-						dateTime = timetable_plot[0];
-						dateTime2 = timetable_plot[timetable_plot.Length - 1];
-						string text = ((!menu_unit_celsius.Checked) ? "ºF" : "ºC");
-						label_value_median.Text = string.Format("{0:N2} " + text, arg);
-						label_value_mean.Text = string.Format("{0:N2} " + text, num);
-						label_value_deviation.Text = string.Format("{0:N2} " + text, num2);
-						label_value_min_temp.Text = string.Format("{0:N2} " + text, arg2);
-						label_value_max_temp.Text = string.Format("{0:N2} " + text, arg3);
-						label_value_min_time.Text = string.Format("{0:T} {0:d}", dateTime);
-						label_value_max_time.Text = string.Format("{0:T} {0:d}", dateTime2);
+						string unit = ((!menu_unit_celsius.Checked) ? "ºF" : "ºC");
+						label_value_median.Text = string.Format("{0:N2} " + unit, median);
+						label_value_mean.Text = string.Format("{0:N2} " + unit, mean);
+						label_value_deviation.Text = string.Format("{0:N2} " + unit, deviation);
+						label_value_min_temp.Text = string.Format("{0:N2} " + unit, sorted[0]);
+						label_value_max_temp.Text = string.Format("{0:N2} " + unit, sorted[sorted.Length - 1]);
+						label_value_min_time.Text = string.Format("{0:T} {0:d}", timetable_plot[0]);
+						label_value_max_time.Text = string.Format("{0:T} {0:d}", timetable_plot[timetable_plot.Length - 1]);
 						group_statistical_data.Visible = true;
 					}
 				}
@@ -2680,53 +2662,51 @@ namespace CytaVo
 		/// </summary>
 		private float[] Fo_Calculation(int incremento_tiempo, bool grados, bool convert)
 		{
-			float[] array = null;
-			array = new float[valor_temperatura_final_plot.Length];
-			valor_temperatura_final_plot.CopyTo(array, 0);
-			int num;
+			float[] celsius = new float[valor_temperatura_final_plot.Length];
+			valor_temperatura_final_plot.CopyTo(celsius, 0);
+			int i;
 			// The temperatures are converted from Fahrenheit to Celsius when grados equals
 			// convert, so Fo is always computed in Celsius. For example, 212 becomes (212 - 32) /
 			// 1.8 = 100.
 			if (grados == convert)
 			{
-				for (num = 0; num < array.Length; num++)
+				for (i = 0; i < celsius.Length; i++)
 				{
-					array[num] = (float)(((double)array[num] - 32.0) / 1.7999999523162842);
+					celsius[i] = (float)((celsius[i] - 32.0) / 1.8f);
 				}
 			}
-			float value = Settings.fo_min_value;
-			float value2 = Settings.Zoom;
-			float value3 = Settings.fo_temperature_reference;
+			float minimum = Settings.fo_min_value;
+			float z = Settings.Zoom;
+			float reference = Settings.fo_temperature_reference;
 			// The sample step is given in seconds and converted to minutes, so 60 s gives 1.0 and
 			// 30 s gives 0.5.
-			float num2 = (float)((float)incremento_tiempo / 60.0);
-			float[] array2 = new float[array.Length];
-			float num3 = 0f;
-			for (num = 0; num < array.Length; num++)
+			float step = (float)((float)incremento_tiempo / 60.0);
+			float[] fo = new float[celsius.Length];
+			float lethality = 0f;
+			for (i = 0; i < celsius.Length; i++)
 			{
-				if ((double)array[num] >= (double)value)
+				if (celsius[i] >= minimum)
 				{
 					// Worked example with reference 121.1, z 10 and a 1 min step: 121.1 adds 1.0,
 					// 111.1 adds 0.1, and 131.1 adds 10.
-					double num4 = ((double)array[num] - (double)value3) / (double)value2;
-					num4 = Math.Pow(10.0, num4);
-					num3 = (float)((double)num2 * (double)(float)num4);
+					double exponent = ((double)celsius[i] - reference) / z;
+					lethality = step * (float)Math.Pow(10.0, exponent);
 				}
 				// The first element starts the running sum, and each later element adds its own
 				// lethality to the previous total. The series therefore never decreases.
-				if (num == 0)
+				if (i == 0)
 				{
-					array2[num] = num3;
+					fo[i] = lethality;
 				}
 				else
 				{
-					array2[num] = num3 + array2[num - 1];
+					fo[i] = lethality + fo[i - 1];
 				}
 				// This is reset every pass so that a sample below the minimum contributes 0 rather
 				// than repeating the previous sample's value.
-				num3 = 0f;
+				lethality = 0f;
 			}
-			return array2;
+			return fo;
 		}
 
 		/// <summary>
@@ -2735,31 +2715,27 @@ namespace CytaVo
 		/// </summary>
 		private void fill_data_table(DateTime[] timetable, float[] valor_temperatura_final, float[] fo)
 		{
-			int num = 0;
+			int i;
 			DataGrid.Rows.Clear();
-			string text = ((!menu_unit_celsius.Checked) ? " ºF" : " ºC");
-			DataGrid.Columns[2].HeaderText = LanRes.GetString("grid_temperature") + text;
+			string unit = ((!menu_unit_celsius.Checked) ? " ºF" : " ºC");
+			DataGrid.Columns[2].HeaderText = LanRes.GetString("grid_temperature") + unit;
 			// The selected axis format is wrapped as a composite format item. For example, "HH:mm"
 			// becomes "{0:HH:mm}".
-			string text2 = "{0:" + (string)combo_axis_dateformat.SelectedItem + "}";
+			string time_format = "{0:" + (string)combo_axis_dateformat.SelectedItem + "}";
 			string format = "{0:N" + Settings.Decimals + "}";
 			// Added at once: Mono lays the grid out again after each row added alone.
 			DataGridViewRow[] rows = new DataGridViewRow[valor_temperatura_final_plot.Length];
-			num = 0;
-			for (num = 0; num < valor_temperatura_final_plot.Length; num++)
+			for (i = 0; i < valor_temperatura_final_plot.Length; i++)
 			{
-				string text3 = string.Format(text2, timetable_plot[num]);
-				string text4 = string.Format(format, valor_temperatura_final_plot[num]);
-				string text5 = string.Format(format, fo[num]);
 				object[] values = new object[4]
 				{
-					num.ToString(),
-					text3,
-					text4,
-					text5
+					i.ToString(),
+					string.Format(time_format, timetable_plot[i]),
+					string.Format(format, valor_temperatura_final_plot[i]),
+					string.Format(format, fo[i])
 				};
-				rows[num] = new DataGridViewRow();
-				rows[num].CreateCells(DataGrid, values);
+				rows[i] = new DataGridViewRow();
+				rows[i].CreateCells(DataGrid, values);
 			}
 			DataGrid.Rows.AddRange(rows);
 			DataGrid.Visible = true;
@@ -2975,9 +2951,9 @@ namespace CytaVo
 		/// </summary>
 		private void chart_main_AxisViewChanged(object sender, ViewEventArgs e)
 		{
-			int num = 0;
+			int i = 0;
 			CursorEventArgs cursorEventArgs = null;
-			int num2 = 0;
+			int last = 0;
 			try
 			{
 				if (e.Axis.AxisName != AxisName.Y)
@@ -2986,19 +2962,19 @@ namespace CytaVo
 				}
 				double viewMaximum = chart_main.ChartAreas["ChartArea_Temperature"].AxisX.ScaleView.ViewMaximum;
 				double viewMinimum = chart_main.ChartAreas["ChartArea_Temperature"].AxisX.ScaleView.ViewMinimum;
-				num2 = 0;
-				for (num = 0; num < valor_temperatura_final_plot.Length; num++)
+				last = 0;
+				for (i = 0; i < valor_temperatura_final_plot.Length; i++)
 				{
-					double num3 = timetable_plot[num].ToOADate();
-					if (viewMinimum >= num3)
+					double time = timetable_plot[i].ToOADate();
+					if (viewMinimum >= time)
 					{
-						num2 = num;
+						last = i;
 					}
 				}
 				cursorEventArgs = new CursorEventArgs(null, null, 0.0);
-				// num2 + 1 indexes past the end when the view minimum is at or after the last
+				// last + 1 indexes past the end when the view minimum is at or after the last
 				// sample. The resulting IndexOutOfRangeException is caught below.
-				cursorEventArgs.NewPosition = timetable_plot[num2 + 1].ToOADate();
+				cursorEventArgs.NewPosition = timetable_plot[last + 1].ToOADate();
 				chart_main_CursorPositionChanging(null, cursorEventArgs);
 			}
 			catch (Exception ex)
@@ -3316,7 +3292,7 @@ namespace CytaVo
 			string fileName = openfile.FileName;
 			bool unit = true;
 			float[] temps = null;
-			string[] array = null;
+			string[] device_info = null;
 			try
 			{
 				if (!SR.CheckDataIconHash(fileName))
@@ -3326,12 +3302,12 @@ namespace CytaVo
 				}
 				warningDataNotSaved();
 				temps = SR.ReadDataIconTemperatureOpenDialog(fileName, &unit);
-				array = SR.ReadDataIconInfoOpenDialog(fileName);
-				label_value_firmware.Text = array[0];
-				label_value_serial.Text = array[1];
-				label_value_partnumber.Text = array[2];
-				label_value_released.Text = array[3];
-				plot_chart(SR.ReadDataIconTimeOpenDialog(fileName), temps, unit, unit != menu_unit_celsius.Checked, array[4]);
+				device_info = SR.ReadDataIconInfoOpenDialog(fileName);
+				label_value_firmware.Text = device_info[0];
+				label_value_serial.Text = device_info[1];
+				label_value_partnumber.Text = device_info[2];
+				label_value_released.Text = device_info[3];
+				plot_chart(SR.ReadDataIconTimeOpenDialog(fileName), temps, unit, unit != menu_unit_celsius.Checked, device_info[4]);
 				FileNametoolStrip.Visible = true;
 				FileNametoolStrip.Text = fileName;
 			}
