@@ -90,10 +90,10 @@ public class CStreamReader
         bool flag;
         uint total;
 
-        String client, description, product, temp_unit, time_unit, equipment;
+        String hash_key, hash_data, firmware, serial_number, part_number, date_released;
 
-        client = null;
-        description = null;
+        hash_key = null;
+        hash_data = null;
         Data = null;
 
         i = 0;
@@ -105,8 +105,8 @@ public class CStreamReader
             // Se abre el archivo cuyo nombre retorna el dialogo ubicado por el usuario.
             binReader = new BinaryReader(File.Open(path, FileMode.Open, FileAccess.Read, FileShare.Read));
             // Se lee el cabecera del archivo: 
-            client = binReader.ReadString();
-            description = binReader.ReadString();
+            hash_key = binReader.ReadString();
+            hash_data = binReader.ReadString();
             // The count is checked before the remaining header strings are read, so those bytes
             // count toward the limit. A body record is Int64 time, UInt32 and Single, 16 bytes.
             total = CheckRecordCount(binReader, binReader.ReadUInt32(), 16);
@@ -115,10 +115,10 @@ public class CStreamReader
 
             value[0] = binReader.ReadBoolean();
 
-            product = binReader.ReadString();
-            temp_unit = binReader.ReadString();
-            time_unit = binReader.ReadString();
-            equipment = binReader.ReadString();
+            firmware = binReader.ReadString();
+            serial_number = binReader.ReadString();
+            part_number = binReader.ReadString();
+            date_released = binReader.ReadString();
             // The fifth header string is read only to reach the body.
             binReader.ReadString();
 
@@ -151,10 +151,10 @@ public class CStreamReader
         bool flag;
         uint total;
 
-        String client, description, product, temp_unit, time_unit, equipment;
+        String hash_key, hash_data, firmware, serial_number, part_number, date_released;
 
-        client = null;
-        description = null;
+        hash_key = null;
+        hash_data = null;
         Time = null;
 
         i = 0;
@@ -168,18 +168,18 @@ public class CStreamReader
             // Se abre el archivo cuyo nombre retorna el dialogo ubicado por el usuario.
             binReader = new BinaryReader(File.Open(path, FileMode.Open, FileAccess.Read, FileShare.Read));
             // Se lee el cabecera del archivo: 
-            client = binReader.ReadString();
-            description = binReader.ReadString();
+            hash_key = binReader.ReadString();
+            hash_data = binReader.ReadString();
             total = CheckRecordCount(binReader, binReader.ReadUInt32(), 16);
 
             Time = new DateTime[total];
 
             binReader.ReadBoolean();
 
-            product = binReader.ReadString();
-            temp_unit = binReader.ReadString();
-            time_unit = binReader.ReadString();
-            equipment = binReader.ReadString();
+            firmware = binReader.ReadString();
+            serial_number = binReader.ReadString();
+            part_number = binReader.ReadString();
+            date_released = binReader.ReadString();
             binReader.ReadString();
 
             // Se leen los datos del cuerpo del archivo: se leyen hasta el final del archivo
@@ -218,10 +218,10 @@ public class CStreamReader
         bool flag;
         uint total;
 
-        String client, description;
+        String hash_key, hash_data;
 
-        client = null;
-        description = null;
+        hash_key = null;
+        hash_data = null;
         i = 0;
         a = 0;
         flag = File.Exists(path);
@@ -233,8 +233,8 @@ public class CStreamReader
             // Se abre el archivo cuyo nombre retorna el dialogo ubicado por el usuario.
             binReader = new BinaryReader(File.Open(path, FileMode.Open, FileAccess.Read, FileShare.Read));
             // Se lee el cabecera del archivo: 
-            client = binReader.ReadString();
-            description = binReader.ReadString();
+            hash_key = binReader.ReadString();
+            hash_data = binReader.ReadString();
             total = binReader.ReadUInt32();
 
             binReader.ReadBoolean();
