@@ -44,9 +44,7 @@ namespace Installer_Dialog{
 		}
 
 		private void InitializeComponent() {
-      System.ComponentModel.ComponentResourceManager  resources = null;
-      
-  resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
+    System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
     bu_accept = new System.Windows.Forms.Button();
     label_choose = new System.Windows.Forms.Label();
     combo_language = new System.Windows.Forms.ComboBox();
@@ -54,41 +52,41 @@ namespace Installer_Dialog{
     // 
     // bu_accept
     // 
-    this.bu_accept.AccessibleDescription = (string)(null);
-    this.bu_accept.AccessibleName = (string)(null);
+    this.bu_accept.AccessibleDescription = null;
+    this.bu_accept.AccessibleName = null;
     resources.ApplyResources(this.bu_accept, "bu_accept");
-    this.bu_accept.BackgroundImage = (System.Drawing.Image)(null);
-    this.bu_accept.Font = (System.Drawing.Font)(null);
+    this.bu_accept.BackgroundImage = null;
+    this.bu_accept.Font = null;
     this.bu_accept.Name = "bu_accept";
     this.bu_accept.UseVisualStyleBackColor = true;
     this.bu_accept.Click += new System.EventHandler(this.bu_accept_Click);
     // 
     // label_choose
     // 
-    this.label_choose.AccessibleDescription = (string)(null);
-    this.label_choose.AccessibleName = (string)(null);
+    this.label_choose.AccessibleDescription = null;
+    this.label_choose.AccessibleName = null;
     resources.ApplyResources(this.label_choose, "label_choose");
-    this.label_choose.Font = (System.Drawing.Font)(null);
+    this.label_choose.Font = null;
     this.label_choose.Name = "label_choose";
     // 
     // combo_language
     // 
-    this.combo_language.AccessibleDescription = (string)(null);
-    this.combo_language.AccessibleName = (string)(null);
+    this.combo_language.AccessibleDescription = null;
+    this.combo_language.AccessibleName = null;
     resources.ApplyResources(this.combo_language, "combo_language");
-    this.combo_language.BackgroundImage = (System.Drawing.Image)(null);
+    this.combo_language.BackgroundImage = null;
     this.combo_language.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-    this.combo_language.Font = (System.Drawing.Font)(null);
+    this.combo_language.Font = null;
     this.combo_language.FormattingEnabled = true;
     this.combo_language.Name = "combo_language";
     // 
     // Form1
     // 
-    this.AccessibleDescription = (string)(null);
-    this.AccessibleName = (string)(null);
+    this.AccessibleDescription = null;
+    this.AccessibleName = null;
     resources.ApplyResources(this, "$this");
     this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-    this.BackgroundImage = (System.Drawing.Image)(null);
+    this.BackgroundImage = null;
     this.Controls.Add(this.combo_language);
     this.Controls.Add(this.label_choose);
     this.Controls.Add(this.bu_accept);
@@ -102,11 +100,6 @@ namespace Installer_Dialog{
 		}
 
 		void Form1_Load(object sender, System.EventArgs e) {
-			string path = null;
-			string path2 = null;
-
-			        DirectoryInfo DIR_LANG = null;
-
       combo_language.Items.Add("English");
                     combo_language.Items.Add("Español");
                     combo_language.Items.Add("Català");
@@ -115,11 +108,9 @@ namespace Installer_Dialog{
 				    // never -1.
 				    combo_language.SelectedItem = combo_language.Items[0];
 
-			path = Environment.CurrentDirectory;
-			path2 = path + "\\culture";
 			// The folder must exist before accept opens the data file; CreateDirectory does
 			// nothing if it exists.
-			DIR_LANG = Directory.CreateDirectory(path2);
+			Directory.CreateDirectory(Environment.CurrentDirectory + "\\culture");
 			}
 
 		void bu_accept_Click(object sender, System.EventArgs e) {
