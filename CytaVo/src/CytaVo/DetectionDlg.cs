@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
-using System.Runtime.InteropServices;
 
 namespace CytaVo
 {
@@ -68,8 +67,7 @@ namespace CytaVo
             this.picture_bar.Name = "picture_bar";
             this.picture_bar.TabStop = false;
             this.text_message.AccessibleRole = AccessibleRole.None;
-            Color buttonFace1 = SystemColors.ButtonFace;
-            this.text_message.BackColor = buttonFace1;
+            this.text_message.BackColor = SystemColors.ButtonFace;
             this.text_message.BorderStyle = BorderStyle.None;
             resources.ApplyResources(this.text_message, "text_message");
             this.text_message.Name = "text_message";
@@ -82,8 +80,7 @@ namespace CytaVo
             this.bu_cancel.Click += new EventHandler(this.bu_cancel_Click);
             resources.ApplyResources(this, "$this");
             this.AutoScaleMode = AutoScaleMode.Font;
-            Color buttonFace2 = SystemColors.ButtonFace;
-            this.BackColor = buttonFace2;
+            this.BackColor = SystemColors.ButtonFace;
             this.ControlBox = false;
             this.Controls.Add(this.text_message);
             this.Controls.Add(this.picture_bar);
@@ -106,8 +103,7 @@ namespace CytaVo
             ProgressBitmap = new Bitmap(this.pb_width, this.pb_height);
             this.pb_step = 0;
             this.graph = Graphics.FromImage(this.ProgressBitmap);
-            Color bisque = Color.Bisque;
-            this.graph.Clear(bisque);
+            this.graph.Clear(Color.Bisque);
             // Reset on every load so a reused dialog starts uncancelled.
             this.flag_close = false;
             this.SetBarPercentage(0);
@@ -139,7 +135,7 @@ namespace CytaVo
             this.flag_close = true;
         }
 
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        protected override void Dispose(bool disposing)
         {
             if (disposing)
             {

@@ -221,15 +221,12 @@ namespace CytaVo
 
         private void DialogFoParameters_Load(object sender, EventArgs e)
         {
-            float _fo_temperature_reference = Settings.fo_temperature_reference;
-            text_To.Text = _fo_temperature_reference.ToString();
+            text_To.Text = Settings.fo_temperature_reference.ToString();
 
-            float _fo_min_value = Settings.fo_min_value;
-            text_Ti.Text = _fo_min_value.ToString();
+            text_Ti.Text = Settings.fo_min_value.ToString();
 
             // The z-value box is read from and written to Settings.Zoom.
-            float _z = Settings.Zoom;
-            text_z.Text = _z.ToString();
+            text_z.Text = Settings.Zoom.ToString();
         }
 
         /// <summary>

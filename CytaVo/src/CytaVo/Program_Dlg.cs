@@ -619,9 +619,8 @@ namespace CytaVo
             date_start = datetime_start.Value;
             date_stop = datetime_stop.Value;
 
-            DateTime date_machine, date_seconds;
+            DateTime date_seconds;
 
-            date_machine = DateTime.Now;
             date_seconds = DateTime.Now;
 
             // The start time must be later than the current time. An equal or earlier start is
@@ -658,10 +657,7 @@ namespace CytaVo
                                     MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             else
                             {
-                                uint sam_hold2;
-
-                                sam_hold2 = value_samplesnumber;
-                                text_samplesnumber_summary.Text = sam_hold2.ToString();
+                                text_samplesnumber_summary.Text = value_samplesnumber.ToString();
 
                                 date_stop = datetime_stop.Value;
                                 datetime_stop_summary.Text = date_stop.ToString();
@@ -688,15 +684,14 @@ namespace CytaVo
                 }
                 else
                 {
-                    uint seconds2, sam_hold;
+                    uint seconds2;
 
                     // The sample-count mode works the other way and derives the stop time from the
                     // count. Rate 60 with 11 samples gives 60 * 10 = 600 seconds after the start.
                     // The count is the slider's: the stop-date mode writes the same field.
                     value_samplesnumber = (uint)scroll_samplesnumber.Value;
                     seconds2 = (value_samplesrate) * (value_samplesnumber - 1);
-                    sam_hold = value_samplesnumber;
-                    text_samplesnumber_summary.Text = sam_hold.ToString();
+                    text_samplesnumber_summary.Text = value_samplesnumber.ToString();
 
                     date_stop = date_start.AddSeconds((double)seconds2);
 
@@ -984,7 +979,7 @@ namespace CytaVo
                         // finalizer path.
                         if (GarvaRex != null)
                         {
-                            ((IDisposable)GarvaRex).Dispose();
+                            GarvaRex.Dispose();
                         }
                     }
                 }
