@@ -25,44 +25,44 @@ public class CDataBaseManager
 
     public bool Exist()
     {
-        return (File.Exists(path_database) ? true : false);
+        return File.Exists(path_database);
     }
 
     public void DefineSQL()
     {
-        OleDbCommand myReader;
+        OleDbCommand command;
         OleDbCommand comando;
-        myReader = null;
+        command = null;
         comando = null;
         string strValidador = null;
         string sqlConsulta = "SELECT * FROM " + "TABLE_NAME";
 
         comando = new OleDbCommand(sqlConsulta, connection);
         string sqlInsert = "CREATE TABLE Random ([ID] int,[NAME] char(255))";
-        myReader = new OleDbCommand(sqlInsert, connection);
+        command = new OleDbCommand(sqlInsert, connection);
     }
 
     public void CreateDataBase()
     {
         OleDbConnection connection;
-        OleDbCommand myReader;
-        string path_and_filename;
+        OleDbCommand command;
+        string connection_string;
         ADOX.Catalog cat;
         cat = null;
         connection = null;
-        myReader = null;
+        command = null;
 
-        path_and_filename = "Provider=Microsoft.Jet.OLEDB.4.0;" + "Jet OLEDB:Database Password=" + CDatabaseManager_PASS + ";" + "Data Source=" + System.Environment.CurrentDirectory + @"\AppData\DataBase\Key" + @"\" + "DataKey.mdb";
+        connection_string = "Provider=Microsoft.Jet.OLEDB.4.0;" + "Jet OLEDB:Database Password=" + CDatabaseManager_PASS + ";" + "Data Source=" + System.Environment.CurrentDirectory + @"\AppData\DataBase\Key" + @"\" + "DataKey.mdb";
         cat = new ADOX.Catalog();
-        cat.Create(path_and_filename);
+        cat.Create(connection_string);
 
         connection = new OleDbConnection();
         connection.ConnectionString = "Provider=Microsoft.Jet.OLEDB.4.0;" + "Jet OLEDB:Database Password=" + CDatabaseManager_PASS + ";" + "Data Source=" + System.Environment.CurrentDirectory + @"\AppData\DataBase\Key" + @"\" + "DataKey.mdb";
         connection.Open();
 
         string sqlInsert = "CREATE TABLE " + "ICONLog" + " ([ID] integer,[LABEL] nchar(80),[DATA] datetime,[SAMPLES] integer,[COMMENT] nchar(255))";
-        myReader = new OleDbCommand(sqlInsert, connection);
-        myReader.ExecuteNonQuery();
+        command = new OleDbCommand(sqlInsert, connection);
+        command.ExecuteNonQuery();
         connection.Close();
     }
 
@@ -79,21 +79,21 @@ public class CDataBaseManager
         string comment = "Bo k pasa";
         DateTime date = DateTime.Now;
 
-        OleDbCommand myReader;
-        OleDbCommand myReader2 = null;
+        OleDbCommand command;
+        OleDbCommand command2 = null;
 
-        myReader = null;
+        command = null;
 
         var = 66;
 
 
         string sqlInsert = "INSERT INTO " + "ICONLog" + " (ID, DATA, SAMPLES, COMMENT) VALUES (?, ?, ?, ?)";
-        myReader2 = new OleDbCommand(sqlInsert, connection);
-        AddRegisterParameters(myReader2, var, date, comment);
-        myReader2.ExecuteNonQuery();
-        myReader = new OleDbCommand (sqlInsert, connection);
-        AddRegisterParameters(myReader, var, date, comment);
-        myReader.ExecuteNonQuery();
+        command2 = new OleDbCommand(sqlInsert, connection);
+        AddRegisterParameters(command2, var, date, comment);
+        command2.ExecuteNonQuery();
+        command = new OleDbCommand (sqlInsert, connection);
+        AddRegisterParameters(command, var, date, comment);
+        command.ExecuteNonQuery();
 
     }
 
@@ -107,15 +107,15 @@ public class CDataBaseManager
 
     public void InsertRow(int Id, string Label, ValueType date, int num_samples, string comment)
     {
-        OleDbCommand myReader2 = null;
+        OleDbCommand command = null;
         string sqlInsert = "INSERT INTO " + "ICONLog" + " (ID, LABEL, DATA, SAMPLES, COMMENT) VALUES (?, ?, ?, ?, ?)";
-        myReader2 = new OleDbCommand(sqlInsert, connection);
-        myReader2.Parameters.AddWithValue("@ID", Id);
-        myReader2.Parameters.AddWithValue("@LABEL", Label ?? "");
-        myReader2.Parameters.Add("@DATA", OleDbType.Date).Value = (object)date ?? DBNull.Value;
-        myReader2.Parameters.AddWithValue("@SAMPLES", num_samples);
-        myReader2.Parameters.AddWithValue("@COMMENT", comment ?? "");
-        myReader2.ExecuteNonQuery();
+        command = new OleDbCommand(sqlInsert, connection);
+        command.Parameters.AddWithValue("@ID", Id);
+        command.Parameters.AddWithValue("@LABEL", Label ?? "");
+        command.Parameters.Add("@DATA", OleDbType.Date).Value = (object)date ?? DBNull.Value;
+        command.Parameters.AddWithValue("@SAMPLES", num_samples);
+        command.Parameters.AddWithValue("@COMMENT", comment ?? "");
+        command.ExecuteNonQuery();
     }
 
     public void TestSQLStatements()
