@@ -22,32 +22,27 @@ public class CCryptoFile : IDisposable
         byte[] encriptado;
 
         MD5CryptoServiceProvider md5 = null;
-        byte[] md5Source;
+        byte[] textBytes;
 
         UTF8Encoding utf8 = null;
-        byte[] savedPwd = null;
-        md5Source = null;
-        md5 = null;
+        byte[] keyHash = null;
         ICryptoTransform ct;
 
-        des = null;
-        ct = null;
-        encriptado = null;
         utf8 = new UTF8Encoding();
 
-        md5Source = utf8.GetBytes(texto);
+        textBytes = utf8.GetBytes(texto);
         md5 = new MD5CryptoServiceProvider();
 
-        savedPwd = md5.ComputeHash(utf8.GetBytes(key));
+        keyHash = md5.ComputeHash(utf8.GetBytes(key));
         md5.Clear();
 
         des = new TripleDESCryptoServiceProvider();
-        des.Key = savedPwd;
+        des.Key = keyHash;
         des.Mode = CipherMode.ECB;
         des.Padding = PaddingMode.PKCS7;
 
         ct = des.CreateEncryptor();
-        encriptado = ct.TransformFinalBlock(md5Source, 0, md5Source.Length);
+        encriptado = ct.TransformFinalBlock(textBytes, 0, textBytes.Length);
 
         des.Clear();
 
@@ -59,33 +54,28 @@ public class CCryptoFile : IDisposable
         MD5CryptoServiceProvider md5;
         UTF8Encoding utf8;
 
-        byte[] Buffer = null;
-        utf8 = null;
-        md5 = null;
+        byte[] cifrado = null;
         byte[] decriptado;
 
         ICryptoTransform ct;
-        byte[] txtCifrado = null;
-        des = null;
-        ct = null;
-        decriptado = null;
+        byte[] keyHash = null;
 
-        Buffer = Convert.FromBase64String(texto);
+        cifrado = Convert.FromBase64String(texto);
 
         utf8 = new UTF8Encoding();
 
         md5 = new MD5CryptoServiceProvider();
-        txtCifrado = md5.ComputeHash(utf8.GetBytes(key));
+        keyHash = md5.ComputeHash(utf8.GetBytes(key));
         md5.Clear();
 
     
         des = new TripleDESCryptoServiceProvider();
-        des.Key = txtCifrado;
+        des.Key = keyHash;
         des.Mode = CipherMode.ECB;
         des.Padding = PaddingMode.PKCS7;
 
         ct = des.CreateDecryptor();
-        decriptado = ct.TransformFinalBlock(Buffer, 0, Buffer.Length);
+        decriptado = ct.TransformFinalBlock(cifrado, 0, cifrado.Length);
         des.Clear();
 
         return utf8.GetString(decriptado);
@@ -94,8 +84,6 @@ public class CCryptoFile : IDisposable
     {
         MD5CryptoServiceProvider md5;
         string hash = null;
-        md5 = null;
-        hash = null;
         UTF8Encoding utf8 = null;
 
         utf8 = new UTF8Encoding();
@@ -112,8 +100,6 @@ public class CCryptoFile : IDisposable
     {
         MD5CryptoServiceProvider md5;
         string hash = null;
-        md5 = null;
-        hash = null;
         UTF8Encoding utf8 = null;
 
         utf8 = new UTF8Encoding();
@@ -131,8 +117,6 @@ public class CCryptoFile : IDisposable
         MD5CryptoServiceProvider md5;
         bool resultado;
         string hash;
-        md5 = null;
-        hash = null;
         UTF8Encoding utf8 = null;
 
         utf8 = new UTF8Encoding();
@@ -157,11 +141,8 @@ public class CCryptoFile : IDisposable
     {
         int i;
         byte[] datos;
-        int a;
         MD5CryptoServiceProvider md5;
 
-        datos = null;
-        md5 = null;
         Stream query_data = null;
 
         string hash = null;
@@ -169,11 +150,6 @@ public class CCryptoFile : IDisposable
         query_data = br.BaseStream;
         int num_bytes = (((int)query_data.Length) - ((int)query_data.Position));
         datos = new byte[num_bytes ];
-
-        a = 0;
-        int b = 0;
-
-        i = 0;
 
         for (i = 0; i < datos.Length; i++)
         {
