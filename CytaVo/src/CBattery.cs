@@ -13,7 +13,7 @@ public class CBattery
 
     public void program(ref float battery_level)
     {
-        battery_level = (float)(battery_level - (double)(1.0f / 100.0f));
+        battery_level = battery_level - 1.0f / 100.0f;
     }
 
     public float decode(ushort battery_short)
@@ -22,16 +22,12 @@ public class CBattery
         byte TempLSB;
         byte TempMSB;
 
-        float battery_to_return;
-
         TempLSB = (byte)((battery_short & 0xFF));
         TempMSB = (byte)(((battery_short >> 8) & 0xFF));
 
         battery_float = (float)(TempMSB + (TempLSB / 100.0));
 
-        battery_to_return = battery_float;
-
-        return battery_to_return;
+        return battery_float;
     }
 
     public ushort EncodeBattery(float battery_float)
@@ -41,18 +37,14 @@ public class CBattery
         byte tempMSB;
         byte tempLSB;
 
-        ushort code_battery_to_return;
-
         tempMSB = (byte)((uint)battery_float & 0xFF);
         // Rounded, as a float such as 3.59 is stored just below its hundredths.
         tempLSB = (byte)((uint)Math.Round(((double)battery_float - tempMSB) * 100.0) & 0xFF);
 
-        code_battery = (ushort)((ushort)(code_battery | tempMSB)); //Cast to ushort prevents loss due to type promotion.
+        code_battery = (ushort)(code_battery | tempMSB); //Cast to ushort prevents loss due to type promotion.
         code_battery = (ushort)(code_battery << 8);
-        code_battery = (ushort)((ushort)(code_battery | tempLSB)); //Cast to ushort prevents loss due to type promotion.
+        code_battery = (ushort)(code_battery | tempLSB); //Cast to ushort prevents loss due to type promotion.
 
-        code_battery_to_return = code_battery;
-
-        return code_battery_to_return;
+        return code_battery;
     }
 }

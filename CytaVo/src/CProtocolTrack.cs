@@ -37,7 +37,7 @@ public class CProtocolTrack : IDisposable
         ushort CRC_Recibido;
 
         CRC_Calculado = GetCRC(ref rec, (uint)((rec.length - 2)));
-        CRC_Recibido = (ushort)((((ushort)((rec.Buff[rec.length - 2] & 0xFF))) | (((ushort)((rec.Buff[rec.length - 1] & 0xFF))) << 8)));
+        CRC_Recibido = (ushort)(rec.Buff[rec.length - 2] | (rec.Buff[rec.length - 1] << 8));
 
         if (CRC_Calculado != CRC_Recibido)
         {
@@ -47,7 +47,7 @@ public class CProtocolTrack : IDisposable
         {
             return true;
         }
-        else if ((Convert.ToInt32((CRC_Calculado == CRC_Recibido)) & Convert.ToInt32((CRC_Recibido == 0)) & Convert.ToInt32((CRC_Calculado == 0))) != 0)
+        else if (CRC_Calculado == CRC_Recibido && CRC_Recibido == 0 && CRC_Calculado == 0)
         {
             return true;
         }
@@ -63,8 +63,7 @@ public class CProtocolTrack : IDisposable
         int i;
 
         int j;
-        ushort cont1;
-        byte cont2;
+        byte lsb;
 
         CRC16 = 0;
 
@@ -73,18 +72,16 @@ public class CProtocolTrack : IDisposable
             CRC16 = ((ushort)(CRC16 ^ (ptr.Buff[i])));
             for (j = 0; j < (0x8); j++)
             {
-                cont2 = (byte)((CRC16 & 0x1));
+                lsb = (byte)(CRC16 & 0x1);
                 CRC16 = (ushort)((CRC16 >> 1));
-                if (cont2 != 0)
+                if (lsb != 0)
                 {
                     CRC16 = ((ushort)(CRC16 ^ 0xA001));
                 }
             }
         }
 
-        cont1 = CRC16;
-
-        return cont1;
+        return CRC16;
     }
 
     /// <summary>
