@@ -61,8 +61,8 @@ partial class ManagerPrinter : IDisposable
     public float max_temp;
     public float min_temp;
 
-    public ValueType max_time;
-    public ValueType min_time;
+    public DateTime max_time;
+    public DateTime min_time;
 
     // units
     public string unidad;
@@ -165,7 +165,7 @@ partial class ManagerPrinter : IDisposable
     /// </summary>
     public void PrintStatus(PrintPageEventArgs Page)
     {
-        ValueType y1 = null;
+        float y1;
 
         CalculateEstadisticas();
 
@@ -190,8 +190,7 @@ partial class ManagerPrinter : IDisposable
     public void CalculateEstadisticas()
     {
         /* Mean, max and min values */
-        float[] temperature_aux = null;
-        temperature_aux = new float[vector_temperature_in.Length];
+        float[] temperature_aux = new float[vector_temperature_in.Length];
         // Sorting happens on this copy, so vector_temperature_in keeps its order alongside
         // vector_time_in.
         vector_temperature_in.CopyTo(temperature_aux, 0);
@@ -335,7 +334,7 @@ partial class ManagerPrinter : IDisposable
         return y + StatusFont.GetHeight(Page.Graphics);
     }
 
-    public ValueType PrintEstadisticas(PrintPageEventArgs Page)
+    public float PrintEstadisticas(PrintPageEventArgs Page)
     {
         string format = "{0}: {1:N2} " + unidad;
         return PrintSection(Page, Page.MarginBounds.Top, Language_in.GetString("print_statistics"),
@@ -346,9 +345,9 @@ partial class ManagerPrinter : IDisposable
             string.Format(format + "  ({2}: {3:T} {3:d})", Language_in.GetString("print_min"), min_temp, Language_in.GetString("print_time"), min_time));
     }
 
-    public ValueType PrintInfoDevice(ValueType y, PrintPageEventArgs Page)
+    public float PrintInfoDevice(float y, PrintPageEventArgs Page)
     {
-        return PrintSection(Page, (float)y, Language_in.GetString("print_device_info"),
+        return PrintSection(Page, y, Language_in.GetString("print_device_info"),
             Language_in.GetString("print_firmware") + ": " + firmware_in,
             Language_in.GetString("export_serialnumber") + ": " + serial_in,
             Language_in.GetString("export_partnumber") + ": " + reference_in,
@@ -356,9 +355,9 @@ partial class ManagerPrinter : IDisposable
             Language_in.GetString("export_sessionname") + ": " + session_in);
     }
 
-    public ValueType PrintGeneralInfo(ValueType y, PrintPageEventArgs Page)
+    public float PrintGeneralInfo(float y, PrintPageEventArgs Page)
     {
-        return PrintSection(Page, (float)y, Language_in.GetString("print_general_info"),
+        return PrintSection(Page, y, Language_in.GetString("print_general_info"),
             Language_in.GetString("print_total_samples") + ": " + GetTotalSamples());
     }
 

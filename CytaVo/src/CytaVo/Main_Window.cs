@@ -96,7 +96,7 @@ namespace CytaVo
 
 		public uint firmware_read;
 
-		public ValueType time_start_initial_read;
+		public DateTime time_start_initial_read;
 
 		public string id_single_read;
 
@@ -2911,7 +2911,7 @@ namespace CytaVo
 			if (DataGrid.CurrentRow != null && DataGrid.CurrentRow.Selected)
 			{
 				int index = DataGrid.SelectedRows[0].Index;
-				ValueType selectionStart = timetable_plot[index];
+				DateTime selectionStart = timetable_plot[index];
 				float num = valor_temperatura_final_plot[index];
 			}
 		}
@@ -2923,7 +2923,7 @@ namespace CytaVo
 			if (DataGrid.Focused)
 			{
 				int index = DataGrid.SelectedRows[0].Index;
-				ValueType selectionStart = timetable_plot[index];
+				DateTime selectionStart = timetable_plot[index];
 				float num = valor_temperatura_final_plot[index];
 			}
 		}
@@ -3191,7 +3191,7 @@ namespace CytaVo
 			valor_temperatura_final_read = new float[raw.Length];
 			for (i = 0; i < raw.Length; i++)
 			{
-				timetable_read[i] = ((DateTime)time_start_initial_read).AddSeconds((double)i * samples_rate_status);
+				timetable_read[i] = time_start_initial_read.AddSeconds((double)i * samples_rate_status);
 				valor_temperatura_final_read[i] = convert.FrequencyToTemperature(table, raw[i]);
 			}
 			e.Result = true;
