@@ -1,5 +1,6 @@
-// Stand-in for the IC-1T temperature logger itself: answers the serial frames of DESIGN.md section 5 on the
-// device end of the pseudo-terminal link, and writes its calibration table <adn>.data at start.
+// Stand-in for the IC-1T temperature logger itself: answers CProtocolTrack's frames (synch, status, read
+// samples, program) on the device end of the pseudo-terminal link, and writes its calibration table
+// <adn>.data at start.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
