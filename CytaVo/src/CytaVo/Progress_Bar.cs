@@ -145,10 +145,6 @@ namespace CytaVo
             }
         }
 
-        public static void Unused()
-        {
-        }
-
     }
 	
 }
