@@ -2912,7 +2912,7 @@ namespace CytaVo
 			{
 				int index = DataGrid.SelectedRows[0].Index;
 				DateTime selectionStart = timetable_plot[index];
-				float num = valor_temperatura_final_plot[index];
+				float temperature = valor_temperatura_final_plot[index];
 			}
 		}
 
@@ -2924,7 +2924,7 @@ namespace CytaVo
 			{
 				int index = DataGrid.SelectedRows[0].Index;
 				DateTime selectionStart = timetable_plot[index];
-				float num = valor_temperatura_final_plot[index];
+				float temperature = valor_temperatura_final_plot[index];
 			}
 		}
 
@@ -3331,16 +3331,16 @@ namespace CytaVo
 		/// </summary>
 		internal int marker_index(double position)
 		{
-			int num = 0;
+			int nearest = 0;
 			int i;
 			for (i = 1; i < timetable_plot.Length; i++)
 			{
-				if (Math.Abs(timetable_plot[i].ToOADate() - position) < Math.Abs(timetable_plot[num].ToOADate() - position))
+				if (Math.Abs(timetable_plot[i].ToOADate() - position) < Math.Abs(timetable_plot[nearest].ToOADate() - position))
 				{
-					num = i;
+					nearest = i;
 				}
 			}
-			return num;
+			return nearest;
 		}
 
 		/// <summary>
@@ -3353,11 +3353,11 @@ namespace CytaVo
 			{
 				return;
 			}
-			int num = marker_index(e.NewPosition);
-			string text = ((!menu_unit_celsius.Checked) ? " ºF" : " ºC");
-			chart_main.ChartAreas["ChartArea_Temperature"].CursorX.Position = timetable_plot[num].ToOADate();
-			text_marker_x.Text = string.Format("{0:" + (string)combo_axis_dateformat.SelectedItem + "}", timetable_plot[num]);
-			text_marker_y.Text = string.Format("{0:N" + Settings.Decimals + "}", valor_temperatura_final_plot[num]) + text;
+			int index = marker_index(e.NewPosition);
+			string unit = ((!menu_unit_celsius.Checked) ? " ºF" : " ºC");
+			chart_main.ChartAreas["ChartArea_Temperature"].CursorX.Position = timetable_plot[index].ToOADate();
+			text_marker_x.Text = string.Format("{0:" + (string)combo_axis_dateformat.SelectedItem + "}", timetable_plot[index]);
+			text_marker_y.Text = string.Format("{0:N" + Settings.Decimals + "}", valor_temperatura_final_plot[index]) + unit;
 		}
 
 		/// <summary>
@@ -3369,9 +3369,9 @@ namespace CytaVo
 			{
 				return;
 			}
-			int num = marker_index(chart_main.ChartAreas["ChartArea_Temperature"].CursorX.Position) + ((e.KeyCode == Keys.Left) ? (-1) : 1);
-			num = Math.Max(0, Math.Min(timetable_plot.Length - 1, num));
-			chart_main_CursorPositionChanging(null, new CursorEventArgs(null, null, timetable_plot[num].ToOADate()));
+			int index = marker_index(chart_main.ChartAreas["ChartArea_Temperature"].CursorX.Position) + ((e.KeyCode == Keys.Left) ? (-1) : 1);
+			index = Math.Max(0, Math.Min(timetable_plot.Length - 1, index));
+			chart_main_CursorPositionChanging(null, new CursorEventArgs(null, null, timetable_plot[index].ToOADate()));
 		}
 	}
 }
