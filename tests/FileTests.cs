@@ -97,11 +97,18 @@ public class FileTests
 		// Reference 121.1 and z 10 over one-minute samples: 100 adds 10^-2.11, 121.1 adds 1, 111.1 adds 0.1.
 		float[] fo = window.valor_fo;
 		Assert.Equal(1.1 + Math.Pow(10, -2.11), fo[2], 4);
+		// A table row clicked first: the table has the focus while the unit change rebuilds it.
+		DataGridView grid = Ui.Get<DataGridView>(window, "DataGrid");
+		grid.Focus();
+		grid.CurrentCell = grid.Rows[1].Cells[0];
+		Assert.True(grid.Focused);
 
 		Unit(window, "menu_unit_farenheit");
+		Assert.True(window.Visible);
+		Assert.Equal(3, grid.Rows.Count);
 		Assert.Equal(new[] { 212f, 249.98f, 231.98f }, window.valor_temperatura_final_plot.Select(t => (float)Math.Round(t, 2)));
 		Assert.Equal(fo, window.valor_fo, new Close5());
-		Assert.Equal(Ui.En("grid_temperature") + " ºF", Ui.Get<DataGridView>(window, "DataGrid").Columns[2].HeaderText);
+		Assert.Equal(Ui.En("grid_temperature") + " ºF", grid.Columns[2].HeaderText);
 
 		string path = TempFile();
 		Save(window, path);

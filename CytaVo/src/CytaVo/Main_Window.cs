@@ -2918,11 +2918,11 @@ namespace CytaVo
 
 		private void DataGrid_RowEnter(object sender, DataGridViewCellEventArgs e)
 		{
-			// Only reacts when the grid has focus, so programmatic row changes during
-			// fill_data_table are ignored.
+			// Only reacts when the grid has focus; the row entered need not be selected yet, as when
+			// fill_data_table makes row 0 current.
 			if (DataGrid.Focused)
 			{
-				int index = DataGrid.SelectedRows[0].Index;
+				int index = e.RowIndex;
 				DateTime selectionStart = timetable_plot[index];
 				float temperature = valor_temperatura_final_plot[index];
 			}
